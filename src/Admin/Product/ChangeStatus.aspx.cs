@@ -1,0 +1,34 @@
+using System;
+using System.Web.UI;
+using DraleLio.DAO;
+
+namespace DraleLio.Admin.Product
+{
+    public class ChangeStatus : Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            // Kiểm tra quyền truy cập
+            if (Utils.CheckAuthentication("Admin"))
+            {
+                string id = Request.QueryString["ID"] != null ? Request.QueryString["ID"] : string.Empty;
+                if (id == string.Empty)
+                {
+                    Response.Redirect("~/Admin/Product/Index.aspx");
+                }
+                string statusValue = Request.QueryString["Status"];
+                bool status = statusValue == "1" || string.Equals(statusValue, bool.TrueString, StringComparison.OrdinalIgnoreCase);
+                bool result = SanPhamModels.UpdateStatus(int.Parse(id), status);
+                if (result)
+                {
+                    Session["Info"] = "<div class='alert alert-success'>Đổi trạng thái sản phẩm thành công !!!</div>";
+                }
+                else
+                {
+                    Session["Info"] = "<div class='alert alert-danger'>Đã xảy ra lỗi, vui lòng thử lại !!!</div>";
+                }
+                Response.Redirect("~/Admin/Product/Index.aspx");
+            }
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using System.Web.UI;
+using DraleLio.DAO;
+
+namespace DraleLio.Admin.SlideShow
+{
+    public class ChangeStatus : Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            // Kiểm tra quyền truy cập
+            if (Utils.CheckAuthentication("Admin"))
+            {
+                string id = Request.QueryString["ID"] != null ? Request.QueryString["ID"] : string.Empty;
+                if (id == string.Empty)
+                {
+                    Response.Redirect("~/Admin/SlideShow/Index.aspx");
+                }
+                int status = int.Parse(Request.QueryString["Status"]);
+                bool result = SlideShowModels.UpdateStatus(long.Parse(id), status);
+                if (result)
+                {
+                    Session["Info"] = "<div class='alert alert-success'>Đổi trạng thái Slide thành công !!!</div>";
+                }
+                else
+                {
+                    Session["Info"] = "<div class='alert alert-danger'>Đã xảy ra lỗi, vui lòng thử lại !!!</div>";
+                }
+                Response.Redirect("~/Admin/SlideShow/Index.aspx");
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DraleLio
+{
+    public partial class SanPhamKhuyenMai
+    {
+        protected global::System.Web.UI.WebControls.ListView ListView1;
+    }
+}

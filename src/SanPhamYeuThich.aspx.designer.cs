@@ -1,0 +1,7 @@
+namespace DraleLio
+{
+    public partial class SanPhamYeuThich
+    {
+        protected global::System.Web.UI.WebControls.ListView ListView1;
+    }
+}

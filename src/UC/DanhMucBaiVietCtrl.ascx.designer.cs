@@ -1,0 +1,7 @@
+namespace DraleLio.UC
+{
+    public partial class DanhMucBaiVietCtrl
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl LoaiBaiVietContent;
+    }
+}

@@ -1,0 +1,43 @@
+using DraleLio.DAO;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+
+namespace DraleLio.UC
+{
+    public class TopMenuCtrl : System.Web.UI.UserControl
+    {
+        protected HtmlGenericControl TongTien2;
+        protected HtmlGenericControl TongSP;
+        protected HtmlGenericControl TongTien;
+        protected HtmlGenericControl ThongTinDatHang;
+        protected void Page_PreRender(object sender, EventArgs e)
+        {
+            
+        }
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                if (Session["Cart"] != null)
+                {
+                    Dictionary<long, SAN_PHAM> ltSPTrongGio = Session["Cart"] as Dictionary<long, SAN_PHAM>;
+                    if (ltSPTrongGio.Count > 0)
+                    {
+                        ThongTinDatHang.InnerHtml = SanPhamModels.GenerateCartInfo(ltSPTrongGio);
+                        TongSP.InnerHtml = ltSPTrongGio.Count().ToString() + " Sản Phẩm";
+                        long tien = SanPhamModels.TongThanhTienGioHang(ltSPTrongGio);
+                        TongTien.InnerHtml = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0,0}", tien) + " VNĐ";
+                        TongTien2.InnerHtml = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0,0}", tien) + " VNĐ";
+                        
+                    }
+
+                }
+            }
+        }
+    }
+}

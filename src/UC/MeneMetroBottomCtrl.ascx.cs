@@ -9,6 +9,7 @@ namespace DraleLio.UC
 {
     public partial class MeneMetroBottomCtrl : System.Web.UI.UserControl
     {
+        protected Repeater rptMucPhi;
         protected void Page_Load(object sender, EventArgs e)
         {
             List<SAN_PHAM> tempList = new List<SAN_PHAM>();

@@ -2,19 +2,25 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using System.Web.UI;
-using System.Web.UI.WebControls;
-using DraleLio.DAO;
+using System.Web.UI.HtmlControls;
 
 namespace DraleLio.UC
 {
     public partial class SanPhamDacBietCtrl : System.Web.UI.UserControl
     {
+        /// <summary>
+        /// Public so the markup can read it, though nothing here sets it.
+        /// </summary>
+        public string dsSanPham;
+        public List<SAN_PHAM> ltSanPham;
         protected void Page_Load(object sender, EventArgs e)
         {
-            List<SAN_PHAM> tempList = new List<SAN_PHAM>();
-            tempList =  SanPhamModels.LaySanPhamTheoLoai(9, tempList);
-            rptSanPham.DataSource = tempList;
-            rptSanPham.DataBind();
+            if (!IsPostBack)
+            {
+                // Filled only on the first load; on postback the list stays null.
+                ltSanPham = DAO.SanPhamModels.LaySanPhamDacBiet();
+            }
         }
+
     }
 }

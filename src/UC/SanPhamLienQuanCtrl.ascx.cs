@@ -82,7 +82,7 @@ namespace DraleLio.UC
                 {
                     sb.Append("<div class='small-price'><span class='price-new'>" + String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0,0}", ltSanPham[i].DonGia) + "<span class='sym'>đ</span></span>  </div>");
                 }
-                sb.Append(GenerateRation(ltSanPham[i].DANH_GIA.ToList()));
+                sb.Append(Utils.GenerateRation(ltSanPham[i].DANH_GIA.ToList()));
                 sb.Append("<div class='small-btns'>");
                 sb.Append("<button class='btn btn-default btn-compare pull-left' data-toggle='tooltip' title='Add to Compare' onclick='Compare("+ltSanPham[i].ID+")'> <i class='fa fa-retweet fa-fw'></i> </button>");
                 sb.Append("<button class='btn btn-default btn-wishlist pull-left' data-toggle='tooltip' title='Add to Wishlist' onclick='ThemVaoYeuThich("+ltSanPham[i].ID+")'> <i class='fa fa-heart fa-fw'></i> </button>");
@@ -101,44 +101,6 @@ namespace DraleLio.UC
                     count = 0;
                 }
             }
-            return sb.ToString();
-        }
-        /// <summary>
-        /// Averages the non-zero star ratings and rounds; zero ratings are left out so they do not
-        /// pull the mean down. Ratings 4, 5, 0 give 9 / 2 = 4.5, which rounds to 4 by banker's
-        /// rounding.
-        /// </summary>
-        public string GenerateRation(List<DANH_GIA> GG)
-        {
-            decimal soSao = (decimal)GG.Where(w => w.SoSao != 0).Count();
-            decimal Sao = (decimal)GG.Where(w => w.SoSao != 0).Sum(s => s.SoSao);
-            decimal result = 0;
-            // With no rated rows the result stays 0, which draws five empty stars.
-            if (soSao > 0 && Sao > 0)
-                result = Math.Round(Sao / soSao);
-            // result has no fraction after rounding, so its string parses as an int.
-            return GenerateRatingTheoSoSao(int.Parse(result.ToString()));
-        }
-        /// <summary>
-        /// Draws sao filled stars, then empty stars up to five; a value above five gives only
-        /// filled stars.
-        /// </summary>
-        public string GenerateRatingTheoSoSao(int sao)
-        {
-            StringBuilder sb = new StringBuilder();
-            sb.Append("<div class='rating'>");
-            for (int i = 0; i < sao; i++)
-            {
-                sb.Append("<i class='fa fa-star'></i>");
-            }
-            if ((5 - sao) > 0)
-            {
-                for (int i = 0; i < 5 - sao; i++)
-                {
-                    sb.Append("<i class='fa fa-star-o'></i>");
-                }
-            }
-            sb.Append("</div>");
             return sb.ToString();
         }
     }

@@ -1,20 +1,25 @@
+using DraleLio.DAO;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Web;
 using System.Web.UI;
-using System.Web.UI.WebControls;
-using DraleLio.DAO;
+using System.Web.UI.HtmlControls;
 
 namespace DraleLio.UC
 {
-    public partial class SlideDefault : System.Web.UI.UserControl
+    public class SlideDefault : System.Web.UI.UserControl
     {
+
+        public List<SLIDESHOW> ltSanPham=null;
+        public List<BAI_VIET> ltBaiViet = null;
         protected void Page_Load(object sender, EventArgs e)
         {
-            List<SAN_PHAM> tempList = new List<SAN_PHAM>();
-            tempList =  SanPhamModels.LaySanPhamTheoLoai(12, tempList);
-            rptProSlider.DataSource = tempList;
-            rptProSlider.DataBind();
+            if(!IsPostBack)
+            {
+                ltSanPham = SlideShowModels.GetAll().Take(5).ToList();
+                ltBaiViet = BaiVietModels.GetAll().Take(5).ToList();
+            }
         }
     }
 }

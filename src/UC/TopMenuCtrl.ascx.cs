@@ -1,45 +1,48 @@
+using DraleLio.DAO;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.UI;
+using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using DraleLio.DAO;
 
 namespace DraleLio.UC
 {
     public partial class TopMenuCtrl : System.Web.UI.UserControl
     {
+        protected HtmlGenericControl TongTien2;
+        protected HtmlGenericControl TongSP;
+        protected HtmlGenericControl TongTien;
+        protected HtmlGenericControl ThongTinDatHang;
+        protected TextBox txtTuKhoa;
+        protected TextBox txtKieuTimkiem;
+        protected BulletedList rptXuHuong;
         public int IDLoaiSP { get; set; }
         public long IDTacGia { get; set; }
+        protected void Page_PreRender(object sender, EventArgs e)
+        {
+            
+        }
+
         protected void Page_Load(object sender, EventArgs e)
         {
-            int TongSLSP = 0;
-            decimal TongTien = 0;
-            if (Request.Cookies["Cart"] != null)
+            if (!IsPostBack)
             {
-                foreach (string itemSP in Request.Cookies["Cart"].Values)
+                if (Session["Cart"] != null)
                 {
-                    TongSLSP += int.Parse(itemSP.Split(';')[1]);
-                    TongTien += decimal.Parse(itemSP.Split(';')[2]);
+                    Dictionary<long, SAN_PHAM> ltSPTrongGio = Session["Cart"] as Dictionary<long, SAN_PHAM>;
+                    if (ltSPTrongGio.Count > 0)
+                    {
+                        ThongTinDatHang.InnerHtml = SanPhamModels.GenerateCartInfo(ltSPTrongGio);
+                        TongSP.InnerHtml = ltSPTrongGio.Count().ToString() + " Sản Phẩm";
+                        long tien = SanPhamModels.TongThanhTienGioHang(ltSPTrongGio);
+                        TongTien.InnerHtml = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0,0}", tien) + " VNĐ";
+                        TongTien2.InnerHtml = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0,0}", tien) + " VNĐ";
+                        
+                    }
+
                 }
-            }
-            if (TongSLSP <= 0)
-            {
-                lblSoLuongSP.Text = "0";
-                lblSoLuongSP1.Text = "0";
-                DivHeader.Visible = false;
-                spanTongTien.InnerText = "Tổng 0 VNĐ";
-            }
-            else
-            {
-                txtKieuTimkiem.Text = "SanPham";
-                lnkTimKiem.HRef = "TimKiem.aspx?Search=" + txtTuKhoa.Text + "&Type=" + txtKieuTimkiem.Text;
-                lblSoLuongSP.Text = TongSLSP.ToString();
-                lblSoLuongSP1.Text = TongSLSP.ToString();
-                DivHeader.Visible = true;
-                spanTongTien.InnerText = "Tổng " + string.Format("{0:N0}", TongTien) + " VNĐ";
-                rptGioHang.DataSource = CartModele.LayChiTietGioHang();
-                rptGioHang.DataBind();
             }
             ListItem itemRequest;
             if (Request.Cookies["FilterSP"] != null)

@@ -18,7 +18,7 @@ namespace DraleLio.DAO
         {
             using (IxlaTroEntities db = new IxlaTroEntities())
             {
-                return db.BAI_VIET.Find(ID);
+                return db.BAI_VIET.Find((long)ID);
             }
         }
         public static bool Add(BAI_VIET baiViet)
@@ -64,7 +64,7 @@ namespace DraleLio.DAO
             {
                 try
                 {
-                    var entity = db.BAI_VIET.Find(ID);
+                    var entity = db.BAI_VIET.Find((long)ID);
                     if (Status == 1)
                         entity.TrangThai = 0;
                     else

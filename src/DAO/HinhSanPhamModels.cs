@@ -55,7 +55,7 @@ namespace DraleLio.DAO
         {
             using (IxlaTroEntities db = new IxlaTroEntities())
             {
-                return db.HINH_SAN_PHAM.Find(ID);
+                return db.HINH_SAN_PHAM.Find((long)ID);
             }
         }
         public static List<HINH_SAN_PHAM> GetByIDProduct(long IDSanPham)

@@ -203,7 +203,7 @@ namespace DraleLio.DAO
             {
                 try
                 {
-                    var item = db.LOAI_SAN_PHAM.Find(ID);
+                    var item = db.LOAI_SAN_PHAM.Find((long)ID);
                     if (Status)
                         item.TrangThai = 0;
                     else
@@ -223,7 +223,7 @@ namespace DraleLio.DAO
             {
                 try
                 {
-                    var item = db.LOAI_SAN_PHAM.Find(ID);
+                    var item = db.LOAI_SAN_PHAM.Find((long)ID);
                     if (Status)
                         item.DacBiet = 0;
                     else

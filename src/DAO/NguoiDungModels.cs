@@ -126,7 +126,7 @@ namespace DraleLio.DAO
             {
                 try
                 {
-                    NGUOI_DUNG nguoiDung = db.NGUOI_DUNG.Find(ID);
+                    NGUOI_DUNG nguoiDung = db.NGUOI_DUNG.Find((long)ID);
                     nguoiDung.MatKhau = newPassword;
                     db.SaveChanges();
                     return true;

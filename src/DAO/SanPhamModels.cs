@@ -35,7 +35,7 @@ namespace DraleLio.DAO
             {
                 try
                 {
-                    var sanphamobj = db.SAN_PHAM.Find(ID);
+                    var sanphamobj = db.SAN_PHAM.Find((long)ID);
                     // The stored flag is the inverse of the argument: passing true stores 0 and
                     // passing false stores 1. Read callers treat TrangThai == 1 as visible.
                     if (Status) sanphamobj.TrangThai = 0;
@@ -59,7 +59,7 @@ namespace DraleLio.DAO
             {
                 try
                 {
-                    var sanphamobj = db.SAN_PHAM.Find(ID);
+                    var sanphamobj = db.SAN_PHAM.Find((long)ID);
                     if (Spectial) sanphamobj.DacBiet = 0;
                     else sanphamobj.DacBiet = 1;
                     db.SaveChanges();

@@ -1,0 +1,1 @@
+<%@ Application Inherits="DraleLio.Global" Language="C#" %>

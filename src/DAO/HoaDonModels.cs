@@ -21,6 +21,22 @@ namespace DraleLio.DAO
                 return db.HOA_DON.Find(ID);
             }
         }
+        public static bool Add(HOA_DON hoaDon)
+        {
+            using (IxlaTroEntities db = new IxlaTroEntities())
+            {
+                try
+                {
+                    db.HOA_DON.Add(hoaDon);
+                    db.SaveChanges();
+                    return true;
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+            }
+        }
         public static bool UpdateStatus(long ID)
         {
             using (IxlaTroEntities db = new IxlaTroEntities())

@@ -80,6 +80,28 @@ namespace DraleLio.DAO
             }
         }
         /// <summary>
+        /// Xóa người dùng.
+        /// </summary>
+        /// <param name="ID">Mã người dùng.</param>
+        /// <returns>Trả về true nếu xóa thành công và false nếu ngược lại.</returns>
+        public static Boolean Delete(long ID)
+        {
+            using (IxlaTroEntities db = new IxlaTroEntities())
+            {
+                try
+                {
+                    NGUOI_DUNG nguoiDung = db.NGUOI_DUNG.Find(ID);
+                    db.NGUOI_DUNG.Remove(nguoiDung);
+                    db.SaveChanges();
+                    return true;
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+            }
+        }
+        /// <summary>
         /// Kiếm tra tên đăng nhập.
         /// </summary>
         /// <param name="username">Tên đăng nhập.</param>

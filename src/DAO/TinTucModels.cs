@@ -38,7 +38,7 @@ namespace DraleLio.DAO
             try
             {
                 ixlaTroDB = new IxlaTroEntities();
-                BAI_VIET bv = ixlaTroDB.BAI_VIET.Include("NGUOI_DUNG").Where(w => w.ID == ID).First();
+                BAI_VIET bv = ixlaTroDB.BAI_VIET.Include("NGUOI_DUNG.BAI_VIET").Where(w => w.ID == ID).First();
                 if (bv.Hinh == null)
                     bv.Hinh = "image2.jpg";
                 return bv;

@@ -32,14 +32,14 @@ namespace DraleLio.UC
                     else
                         s.Append("<div class='blog-entry item'>");
                    s.Append("<div class='image'>");
-                       s.Append("<a href='DocTin.aspx?ID=" + ltBaiViet[i].ID + "'>" +
+                       s.Append("<a href='Doc-tin.aspx?ID=" + ltBaiViet[i].ID + "'>" +
                                        "<span class='blogico'><i class='fa fa-bullhorn fa-fw'></i></span>");
                        s.Append("<img class='ani-image' style='width:570px;height:248px' src='images/blog/" + ltBaiViet[i].Hinh + "' alt='image info'></a>");
                    s.Append("</div>");
                    s.Append("<div class='entry-row'>");
                     s.Append("<div class='date col-xs-12'><span>"+ ltBaiViet[i].NgayTao.Day + "</span><span>"+ ltBaiViet[i].NgayTao.Month + "/"+ ltBaiViet[i].NgayTao.Year + "</span></div>");
                    s.Append("<div class='blog-text'>");
-                   s.Append("<a href='DocTin.aspx?ID=" + ltBaiViet[i].ID + "'>"+
+                   s.Append("<a href='Doc-tin.aspx?ID=" + ltBaiViet[i].ID + "'>"+
                                     "<div style='height:31px;overflow:hidden;font-size:22px;font-weight:300;text-overflow: ellipsis;white-space: nowrap;' title='" + ltBaiViet[i].TieuDe + "'>"+ltBaiViet[i].TieuDe+"</div></a>");
                     s.Append("<div style='height:35px;overflow:hidden'>" + ltBaiViet[i].NoiDungTomTat + "</div> <span><a href='TinTuc.aspx?IDTacGia=" + ltBaiViet[i].NguoiTao + "'>");
                    s.Append("<i class='fa fa-user fa-fw'></i>" + ltBaiViet[i].NGUOI_DUNG.HoTen + "</a>");

@@ -13,7 +13,7 @@
         <asp:ListItem Value="COD" Selected="True">Tiền mặt khi nhận hàng</asp:ListItem>
         <asp:ListItem Value="CARD">Thanh toán bằng thẻ</asp:ListItem>
     </asp:RadioButtonList>
-    Ghi chú: <asp:TextBox ID="txtGhiChu" runat="server" TextMode="MultiLine" Rows="3" /><br />
+    Ghi chú: <asp:TextBox ID="txtGhiChu" runat="server" /><br />
     <asp:Button ID="btnDatHang" runat="server" Text="Đặt hàng" OnClick="btnDatHang_Click" />
     <span id="lblLoi" runat="server"></span>
 </div>

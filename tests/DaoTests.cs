@@ -32,6 +32,14 @@ namespace DraleLio.Tests
         }
 
         [Fact]
+        public void PromotionListTakesOnlyRunningWindowsAndSearchMatchesPartOfAName()
+        {
+            TestDatabase.Scalar("UPDATE SAN_PHAM SET NgayKetThuc = '2021-01-01 00:00:00' WHERE ID = 6");
+            Assert.Equal(new long[] { 1, 4, 8 }, SanPhamModels.LaySanPhamKhuyenMai().Select(p => p.ID).OrderBy(i => i));
+            Assert.Equal(new long[] { 4, 5, 9 }, SanPhamModels.TimKiemTheoTen("Trường Sơn").Select(p => p.ID).OrderBy(i => i));
+        }
+
+        [Fact]
         public void RegistrationAnswersItsCodes()
         {
             Func<string, string, KHACH_HANG> customer = (user, email) => new KHACH_HANG

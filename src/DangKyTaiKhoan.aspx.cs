@@ -28,7 +28,7 @@ namespace DraleLio
                     Utils.DangKyMailNhanTin(obj);
                     KHACH_HANG user = KhachHangModels.DangNhap(username, Utils.ConvertMD5(password));
                     Session["User"] = user;
-                    Response.Redirect("/");
+                    Response.Redirect("/", false);
                 }
                 if (kq == 2)
                 {

@@ -3,10 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Configuration;
 using System.Net.Mail;
 using System.Security.Cryptography;
 using System.Text;
 using System.Web;
+using System.Web.Configuration;
+using System.Web.Hosting;
 
 namespace DraleLio.DAO
 {
@@ -111,6 +114,12 @@ namespace DraleLio.DAO
                     mail.BodyEncoding = Encoding.UTF8;
                     mail.SubjectEncoding = Encoding.UTF8;
                     client.Credentials = new NetworkCredential(cauHinh.SmtpGMail, cauHinh.SmtpPassGMail);
+                    // Mono's SmtpClient takes host and port from mailSettings but not the delivery
+                    // method; a pickup folder given there is relative to the site's root.
+                    SmtpSection smtp = (SmtpSection)WebConfigurationManager.GetSection("system.net/mailSettings/smtp");
+                    client.DeliveryMethod = smtp.DeliveryMethod;
+                    if (smtp.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+                        client.PickupDirectoryLocation = HostingEnvironment.MapPath("~/" + smtp.SpecifiedPickupDirectory.PickupDirectoryLocation);
                     client.Send(mail);
                     return true;
                 }

@@ -6,7 +6,7 @@
 <div class="form-group"><label>Loại sản phẩm</label> <span id="lstProductType" runat="server"></span></div>
 <div class="form-group"><label>Đơn giá</label> <input type="text" id="txtPrice" runat="server" /></div>
 <div class="form-group"><label>Số lượng</label> <input type="text" id="txtQuantity" runat="server" /></div>
-<div class="form-group"><label>Hình ảnh</label> <asp:FileUpload ID="fUpload" runat="server" AllowMultiple="true" /></div>
+<div class="form-group"><label>Hình ảnh</label> <shop:FileUpload ID="fUpload" runat="server" AllowMultiple="true" /></div>
 <div class="form-group"><label>Thương hiệu</label> <input type="text" id="txtBrand" runat="server" /></div>
 <div class="form-group"><label>Tóm tắt</label> <textarea id="txtSummary" runat="server" rows="3" cols="80"></textarea></div>
 <div class="form-group"><label>Mô tả chi tiết</label> <textarea id="txtContent" runat="server" rows="6" cols="80"></textarea></div>

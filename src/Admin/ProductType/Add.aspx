@@ -4,7 +4,7 @@
 <div id="info" runat="server"></div>
 <div class="form-group"><label>Tên loại</label> <input type="text" id="txtProductName" runat="server" /></div>
 <div class="form-group"><label>Loại cha</label> <span id="lstProductType" runat="server"></span></div>
-<div class="form-group"><label>Hình ảnh</label> <asp:FileUpload ID="fUpload" runat="server" /></div>
+<div class="form-group"><label>Hình ảnh</label> <shop:FileUpload ID="fUpload" runat="server" /></div>
 <div class="form-group"><label>Mô tả</label> <textarea id="txtSummary" runat="server" rows="3" cols="80"></textarea></div>
 <div class="form-group"><label>Meta title</label> <textarea id="txtMetaTitle" runat="server" rows="1" cols="80"></textarea></div>
 <div class="form-group"><label>Meta keyword</label> <textarea id="txtMetaKeyword" runat="server" rows="1" cols="80"></textarea></div>

@@ -20,7 +20,7 @@ namespace DraleLio.Admin.ProductType
                 else
                 {
                     //lay status
-                    bool status = bool.Parse(Request.QueryString["Status"]);
+                    bool status = Request.QueryString["Status"] == "1";
                     bool result = LoaiSanPhamModels.UpdateStatusHome(int.Parse(ID), status);
                     if (result == true)
                         Session["Info"] = "<div class='alert alert-success'>Đổi trạng thái loại sản phẩm thành công !!!</div>";

@@ -1,4 +1,4 @@
-<%@ Page Title="Gửi email marketing" Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="DraleLio.Admin.EmailMarketing.Send" %>
+<%@ Page Title="Gửi email marketing" Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" ValidateRequest="false" Inherits="DraleLio.Admin.EmailMarketing.Send" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <h2>Gửi email marketing</h2>
 <div id="info" runat="server"></div>

@@ -1,4 +1,4 @@
-<%@ Page Title="Thêm tin tức" Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="DraleLio.Admin.News.Add" %>
+<%@ Page Title="Thêm tin tức" Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" ValidateRequest="false" Inherits="DraleLio.Admin.News.Add" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <h2>Thêm tin tức</h2>
 <div id="info" runat="server"></div>

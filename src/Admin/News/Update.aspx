@@ -1,4 +1,4 @@
-<%@ Page Title="Cập nhật tin tức" Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="DraleLio.Admin.News.Update" %>
+<%@ Page Title="Cập nhật tin tức" Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" ValidateRequest="false" Inherits="DraleLio.Admin.News.Update" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <h2>Cập nhật tin tức</h2>
 <div id="info" runat="server"></div>

@@ -1,4 +1,4 @@
-<%@ Page Title="Thêm sản phẩm" Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="DraleLio.Admin.Product.Add" %>
+<%@ Page Title="Thêm sản phẩm" Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" ValidateRequest="false" Inherits="DraleLio.Admin.Product.Add" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <h2>Thêm sản phẩm</h2>
 <div id="info" runat="server"></div>

@@ -1,4 +1,4 @@
-<%@ Page Title="Cập nhật sản phẩm" Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="DraleLio.Admin.Product.Update" %>
+<%@ Page Title="Cập nhật sản phẩm" Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" ValidateRequest="false" Inherits="DraleLio.Admin.Product.Update" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <h2>Cập nhật sản phẩm</h2>
 <div id="info" runat="server"></div>

@@ -63,6 +63,8 @@ namespace DraleLio.Tests
         {
             using (var browser = new Browser(site))
             {
+                var box = browser.Post("TinTuc.aspx", "__EVENTTARGET=ctl00$TopMenuCtrl1$lbTimKiem", "ctl00$TopMenuCtrl1$txtTuKhoa=Sao Mai");
+                Assert.Equal("TimKiem.aspx?Search=Sao Mai&Type=SanPham", box.Location.TrimStart('/'));
                 var page = browser.Get("TimKiem.aspx?Search=" + WebUtility.UrlEncode("Sao Mai"));
                 var results = page.Text.Substring(page.Text.IndexOf("Kết quả tìm kiếm"));
                 Assert.Contains("Điện thoại Sao Mai S2 Pro", results);

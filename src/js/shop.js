@@ -17,6 +17,10 @@ function pageMethod(url, data, done) {
     x.send(JSON.stringify(data));
 }
 
+// The generated buttons sit inside the page's form and call these without "return": keep
+// them from submitting it.
+function noSubmit() { var e = window.event; if (e && e.preventDefault) e.preventDefault(); }
+
 function setHtml(id, html) { var e = $id(id); if (e) e.innerHTML = html; }
 
 // CS.aspx answers "cart html;total;count" (or False).
@@ -30,12 +34,13 @@ function showCart(text) {
     setHtml('TongSP', count + ' Sản Phẩm');
 }
 
-function ThemVaoGioHang(id) { ajaxGet('CS.aspx?ID=' + id + '&SL=0', showCart); return false; }
+function ThemVaoGioHang(id) { noSubmit(); ajaxGet('CS.aspx?ID=' + id + '&SL=0', showCart); return false; }
 function AddToCart(id) { return ThemVaoGioHang(id); }
 function RemoveSP(id) { ajaxGet('CS.aspx?RemoveCart=' + id, showCart); return false; }
-function Compare(id) { location.href = 'SoSanh.aspx?ID1=' + id; return false; }
+function Compare(id) { noSubmit(); location.href = 'SoSanh.aspx?ID1=' + id; return false; }
 
 function ThemVaoYeuThich(id) {
+    noSubmit();
     ajaxGet('AjaxLogin.aspx?CheckLogin=1', function (logged) {
         if (logged !== 'True') { location.href = 'DangNhap.aspx'; return; }
         ajaxGet('CS.aspx?InsertWish=1&IDSP=' + id, function (text) {

@@ -44,7 +44,7 @@ namespace DraleLio.DAO
         {
             using (MD5 md5 = MD5.Create())
             {
-                byte[] hash = md5.ComputeHash(Encoding.UTF8.GetBytes(text ?? string.Empty));
+                byte[] hash = md5.ComputeHash(Encoding.UTF8.GetBytes(text));
                 StringBuilder sb = new StringBuilder();
                 foreach (byte b in hash)
                     sb.Append(b.ToString("x2"));

@@ -141,35 +141,30 @@ namespace DraleLio.Tests
         }
 
         /// <summary>Loads the page, then posts its form back with its hidden fields and these values.</summary>
-        public Page Post(string url, params string[] fields)
+        public Page Post(string url, params string[] fields) =>
+            Read(client.PostAsync(url, new FormUrlEncodedContent(FormFields(url, fields))).Result);
+
+        public Page PostFiles(string url, string[] fields, params Tuple<string, string>[] files)
         {
-            var form = Get(url);
-            var data = Regex.Matches(form.Body, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\"")
+            var content = new MultipartFormDataContent();
+            foreach (var value in FormFields(url, fields))
+                content.Add(new StringContent(value.Value), value.Key);
+            foreach (var file in files)
+                content.Add(new ByteArrayContent(new byte[] { 137, 80, 78, 71 }), file.Item1, file.Item2);
+            return Read(client.PostAsync(url, content).Result);
+        }
+
+        /// <summary>The page's hidden fields, as loaded now, with these values set over them.</summary>
+        private Dictionary<string, string> FormFields(string url, string[] fields)
+        {
+            var data = Regex.Matches(Get(url).Body, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\"")
                 .Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
             foreach (var field in fields)
             {
                 int i = field.IndexOf('=');
                 data[field.Substring(0, i)] = field.Substring(i + 1);
             }
-            return Read(client.PostAsync(url, new FormUrlEncodedContent(data)).Result);
-        }
-
-        public Page PostFiles(string url, string[] fields, params Tuple<string, string>[] files)
-        {
-            var form = Get(url);
-            var content = new MultipartFormDataContent();
-            var values = Regex.Matches(form.Body, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\"")
-                .Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
-            foreach (var field in fields)
-            {
-                int i = field.IndexOf('=');
-                values[field.Substring(0, i)] = field.Substring(i + 1);
-            }
-            foreach (var value in values)
-                content.Add(new StringContent(value.Value), value.Key);
-            foreach (var file in files)
-                content.Add(new ByteArrayContent(new byte[] { 137, 80, 78, 71 }), file.Item1, file.Item2);
-            return Read(client.PostAsync(url, content).Result);
+            return data;
         }
 
         /// <summary>Calls a page method with a JSON body and returns its "d".</summary>

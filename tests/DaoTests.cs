@@ -20,6 +20,12 @@ namespace DraleLio.Tests
         }
 
         [Fact]
+        public void BestSellersRankBySoldValueLessTheDiscountPercent()
+        {
+            Assert.Equal(new long[] { 4, 1, 7, 8 }, SanPhamModels.LaySanPhamMuaNhieu().Select(p => p.ID));
+        }
+
+        [Fact]
         public void CartTotalTakesTheDiscountOnlyInsideItsWindow()
         {
             var onSale = SanPhamModels.LaySanPhamTheoID(1);      // 5,990,000 at 10 %

@@ -17,7 +17,7 @@ namespace DraleLio.Tests
                 var page = browser.Get("Default.aspx");
                 Assert.Equal(HttpStatusCode.OK, page.Status);
                 Assert.Contains("Laptop chơi game", page.Text);                  // category menu
-                Assert.Matches("Sản phẩm bán chạy HOT Tai nghe Gió Nhẹ .* Sản phẩm mới nhất Laptop Trường Sơn 13 Air", page.Text);
+                Assert.Matches("Sản phẩm bán chạy HOT .* Sản phẩm mới nhất Laptop Trường Sơn 13 Air", page.Text);
                 Assert.Contains("Tuần lễ điện thoại", page.Text);                 // slides
                 Assert.Contains("Ra mắt điện thoại Sao Mai S2 Pro", page.Text);   // articles
                 Assert.Contains("Doc-tin.aspx?ID=3", page.Body);                  // news slider link

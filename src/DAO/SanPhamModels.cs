@@ -429,9 +429,9 @@ namespace DraleLio.DAO
             {
                 db = new IxlaTroEntities();
                 // Ranks products that have at least one invoice line by total sold value, summing
-                // DonGia * SoLuong * (1 - GiamGia) per line. Here GiamGia is used as a fraction,
-                // unlike the percentage in the cart. This query does not filter on TrangThai.
-                var ltSanPham = db.SAN_PHAM.Include("HINH_SAN_PHAM").Include("DANH_GIA").Where(w => w.CHI_TIET_HD.Count > 0).OrderByDescending(o => o.CHI_TIET_HD.Sum(d => d.DonGia * d.SoLuong * (1 - d.GiamGia))).Take(12).ToList();
+                // DonGia * SoLuong * (100 - GiamGia) / 100 per line: GiamGia is a percentage, as
+                // in the cart. This query does not filter on TrangThai.
+                var ltSanPham = db.SAN_PHAM.Include("HINH_SAN_PHAM").Include("DANH_GIA").Where(w => w.CHI_TIET_HD.Count > 0).OrderByDescending(o => o.CHI_TIET_HD.Sum(d => d.DonGia * d.SoLuong * (100 - d.GiamGia) / 100)).Take(12).ToList();
 
                 return ltSanPham;
             }

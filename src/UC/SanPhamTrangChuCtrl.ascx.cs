@@ -25,7 +25,7 @@ namespace DraleLio.UC
                 {
                     List<SAN_PHAM> ltSPDB = SanPhamModels.LaySanPhamTheoLoai(o.ID, new List<SAN_PHAM>()).Take(12).ToList();
                     foreach (SAN_PHAM s in ltSPDB)
-                        ltSanPham.Add(s);
+                        if (!ltSanPham.Any(a => a.ID == s.ID)) ltSanPham.Add(s);
                 }
                 content.InnerHtml = GenerateSPTieuBieu(ltSanPham, ltLoaiSP);
             }

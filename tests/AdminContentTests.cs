@@ -37,6 +37,9 @@ namespace DraleLio.Tests
                 Assert.Contains("Đổi trạng thái tin tức thành công", browser.Get("Admin/News/Index.aspx").Text);
                 Assert.Equal(0L, site.Count("SELECT TrangThai FROM BAI_VIET WHERE ID = @p0", id));
                 Assert.DoesNotContain("Doc-tin.aspx?ID=" + id, browser.Get("Default.aspx").Body);
+                Assert.Contains("ChangeStatus.aspx?ID=" + id + "&Status=0\" title=\"Khóa\"", browser.Get("Admin/News/Index.aspx").Body);
+                browser.Get("Admin/News/ChangeStatus.aspx?ID=" + id + "&Status=0");
+                Assert.Contains("Doc-tin.aspx?ID=" + id, browser.Get("Default.aspx").Body);
 
                 browser.Get("Admin/News/Delete.aspx?ID=" + id);
                 Assert.Contains("Xóa tin tức thành công", browser.Get("Admin/News/Index.aspx").Text);

@@ -11,7 +11,7 @@ namespace DraleLio.DAO
         {
             using (IxlaTroEntities db = new IxlaTroEntities())
             {
-                return db.BAI_VIET.Include("NGUOI_DUNG").Include("LOAI_BAI_VIET").Where(w=>w.TrangThai==1).OrderByDescending(u => u.ID).ToList();
+                return db.BAI_VIET.Include("NGUOI_DUNG").Include("LOAI_BAI_VIET").OrderByDescending(u => u.ID).ToList();
             }
         }
         public static BAI_VIET GetByID(int ID)

@@ -18,7 +18,7 @@ namespace DraleLio.UC
             if(!IsPostBack)
             {
                 ltSanPham = SlideShowModels.GetAll().Take(5).ToList();
-                ltBaiViet = BaiVietModels.GetAll().Take(5).ToList();
+                ltBaiViet = BaiVietModels.GetAll().Where(w => w.TrangThai == 1).Take(5).ToList();
             }
         }
     }

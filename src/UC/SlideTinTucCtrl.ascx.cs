@@ -16,7 +16,7 @@ namespace DraleLio.UC
         {
             if (!IsPostBack)
             {
-                List<BAI_VIET> l = BaiVietModels.GetAll().Take(5).ToList();
+                List<BAI_VIET> l = BaiVietModels.GetAll().Where(w => w.TrangThai == 1).Take(5).ToList();
                 slideTinTuc.InnerHtml = GenerateBaiViet(l);
             }                    
         }

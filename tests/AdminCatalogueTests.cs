@@ -73,13 +73,16 @@ namespace DraleLio.Tests
         {
             using (var browser = new Browser(site).LogInAdmin())
             {
-                var added = browser.PostFiles("Admin/Product/Add.aspx", new[] { F + "txtProductName=Loa Sóng Biển", "productType=10", F + "txtPrice=1,250,000",
-                    F + "txtQuantity=7", F + "txtBrand=Sóng", F + "txtSummary=Loa nhỏ", F + "txtContent=Loa bluetooth", F + "txtInfoMore=", F + "txtMetaTitle=",
-                    F + "txtMetaKeyword=", F + "txtMetaDescription=", F + "btnAdd=Lưu" },
+                var fields = new[] { F + "txtProductName=Loa Sóng Biển", "productType=10", F + "txtPrice=1,250,000",
+                    F + "txtQuantity=7", F + "txtBrand=Sóng", F + "txtSummary=Loa nhỏ", F + "txtContent=Loa bluetooth", F + "txtInfoMore=Pin 8 giờ", F + "txtMetaTitle=",
+                    F + "txtMetaKeyword=", F + "txtMetaDescription=", F + "btnAdd=Lưu" };
+                Assert.Contains("Vui lòng nhập đủ thông tin sản phẩm", browser.PostFiles("Admin/Product/Add.aspx", fields).Text);
+                var added = browser.PostFiles("Admin/Product/Add.aspx", fields,
                     Tuple.Create(F + "fUpload", "a.png"), Tuple.Create(F + "fUpload", "b.png"), Tuple.Create(F + "fUpload", "c.txt"));
                 Assert.Equal("/Admin/Product/Add.aspx", added.Location);
                 Assert.Contains("Thêm sản phẩm thành công", browser.Get("Admin/Product/Add.aspx").Text);
                 long id = site.Count("SELECT ID FROM SAN_PHAM WHERE TenSanPham = 'Loa Sóng Biển' AND DonGia = 1250000");
+                Assert.Equal("Sóng|Pin 8 giờ", site.Scalar("SELECT ThuongHieu || '|' || ThongTinThem FROM SAN_PHAM WHERE ID = @p0", id));
                 var images = site.Scalar("SELECT group_concat(ID || ':' || Hinh) FROM HINH_SAN_PHAM WHERE IDSanPham = @p0", id).ToString().Split(',');
                 Assert.Equal(2, images.Length);
                 Assert.All(images, i => Assert.True(File.Exists(Path.Combine(site.Root, "images", "products", i.Split(':')[1]))));

@@ -56,7 +56,7 @@ namespace DraleLio.Admin.Product
         protected void btnAdd_Click(object sender, EventArgs e)
         {
             
-            if (txtProductName.Value+txtContent.Value != "")
+            if (txtProductName.Value+txtContent.Value != "" && fUpload.HasFiles)
             {
                 var entity = new SAN_PHAM();
                 entity.DacBiet = 1;
@@ -74,6 +74,8 @@ namespace DraleLio.Admin.Product
                 entity.NgayThem = DateTime.Now;
                 entity.SoLuong = int.Parse(txtQuantity.Value);
                 entity.TenSanPham = txtProductName.Value;
+                entity.ThuongHieu = txtBrand.Value;
+                entity.ThongTinThem = txtInfoMore.Value;
                 entity.TrangThai = 1;
                 entity.Xoa = 0;
                 long idSanPham = SanPhamModels.Add(entity);

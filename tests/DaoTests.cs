@@ -26,6 +26,15 @@ namespace DraleLio.Tests
         }
 
         [Fact]
+        public void HiddenProductLeavesTheWishListButStaysInPastOrders()
+        {
+            TestDatabase.Scalar("INSERT INTO SAN_PHAM_YEU_THICH (IDKH, IDSanPham) VALUES (1, 1), (1, 7); UPDATE SAN_PHAM SET TrangThai = 0 WHERE ID = 7");
+            Assert.Equal(new long[] { 1 }, SanPhamModels.LaySanPhamYeuThich(1).Select(p => p.ID));
+            var lines = new ixlaTroSer.ixlaTroServices().LayChiTietHDTheoMaHD("1");
+            Assert.Equal(new[] { "Điện thoại Sao Mai S1", "Tai nghe Gió Nhẹ" }, lines.Select(l => l.SAN_PHAM.TenSanPham));
+        }
+
+        [Fact]
         public void CartTotalTakesTheDiscountOnlyInsideItsWindow()
         {
             var onSale = SanPhamModels.LaySanPhamTheoID(1);      // 5,990,000 at 10 %

@@ -479,9 +479,9 @@ namespace DraleLio.DAO
                 foreach (var item in yeuthich)
                 {
                     // Each favourite costs another context and query. Hidden products come back as
-                    // null and are still added, so the list can contain nulls.
+                    // null and are left out.
                     var sp = LaySanPhamTheoID(item.IDSanPham);
-                    ltSanPham.Add(sp);
+                    if (sp != null) ltSanPham.Add(sp);
                 }
 
                 return ltSanPham;

@@ -185,7 +185,7 @@ namespace DraleLio.ixlaTroSer
             CHI_TIET_HD itemTemp;
             foreach (CHI_TIET_HD item in listGoc)
             {
-                itemSP = SanPhamModels.LaySanPhamTheoID(item.IDSanPham);
+                itemSP = SanPhamModels.GetByID(item.IDSanPham);
                 itemSP1 = new SAN_PHAM();
                 itemSP1.TenSanPham = itemSP.TenSanPham;
                 itemTemp = new CHI_TIET_HD()

@@ -264,5 +264,5 @@ INSERT INTO BAI_VIET (ID, TieuDe, NoiDungTomTat, NoiDungChiTiet, TrangThai, Ngay
     (2, 'Giảm giá laptop mùa tựu trường', 'Laptop giảm đến 15%.', '<p>Chương trình giảm giá laptop cho học sinh, sinh viên.</p>', 1, '2026-08-15 08:00:00', 'blog2.png', 1, 2),
     (3, 'Chọn tai nghe cho người mới', 'Vài gợi ý khi chọn tai nghe.', '<p>Nên thử tai nghe trước khi mua.</p>', 1, '2026-09-10 08:00:00', 'blog3.png', 2, 1);
 INSERT INTO SLIDESHOW (ID, TieuDe, MoTa, ThuTu, TrangThai, HinhAnh, Link) VALUES
-    (1, 'Tuần lễ điện thoại', 'Giảm giá điện thoại thông minh', 1, 1, 'slide1.png', 'localhost/SanPham.aspx?IDLoaiSP=4'),
-    (2, 'Laptop cho mọi nhà', 'Laptop văn phòng giá tốt', 2, 1, 'slide2.png', 'localhost/SanPham.aspx?IDLoaiSP=6');
+    (1, 'Tuần lễ điện thoại', 'Giảm giá điện thoại thông minh', 1, 1, 'slide1.png', '127.0.0.1:8080/SanPham.aspx?IDLoaiSP=4'),
+    (2, 'Laptop cho mọi nhà', 'Laptop văn phòng giá tốt', 2, 1, 'slide2.png', '127.0.0.1:8080/SanPham.aspx?IDLoaiSP=6');

@@ -76,7 +76,7 @@ namespace DraleLio.Tests
                 var fields = new[] { F + "txtProductName=Loa Sóng Biển", "productType=10", F + "txtPrice=1,250,000",
                     F + "txtQuantity=7", F + "txtBrand=Sóng", F + "txtSummary=Loa nhỏ", F + "txtContent=Loa bluetooth", F + "txtInfoMore=Pin 8 giờ", F + "txtMetaTitle=",
                     F + "txtMetaKeyword=", F + "txtMetaDescription=", F + "btnAdd=Lưu" };
-                Assert.Contains("Vui lòng nhập đủ thông tin sản phẩm", browser.PostFiles("Admin/Product/Add.aspx", fields).Text);
+                Assert.Contains("Vui lòng nhập đủ thông tin sản phẩm", browser.PostFiles("Admin/Product/Add.aspx", fields, Tuple.Create(F + "fUpload", "c.txt")).Text);
                 var added = browser.PostFiles("Admin/Product/Add.aspx", fields,
                     Tuple.Create(F + "fUpload", "a.png"), Tuple.Create(F + "fUpload", "b.png"), Tuple.Create(F + "fUpload", "c.txt"));
                 Assert.Equal("/Admin/Product/Add.aspx", added.Location);

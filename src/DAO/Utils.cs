@@ -78,14 +78,21 @@ namespace DraleLio.DAO
                 File.Delete(file);
         }
         /// <summary>
+        /// True when the file name has one of the picture types that UploadImage stores.
+        /// </summary>
+        public static bool IsImage(string fileName)
+        {
+            string[] images = { ".jpg", ".jpeg", ".png", ".gif", ".bmp" };
+            return images.Contains(Path.GetExtension(fileName).ToLowerInvariant());
+        }
+        /// <summary>
         /// Saves an image under a new unique name in the folder and returns that name, or
         /// string.Empty when the file is not an image.
         /// </summary>
         public static string UploadImage(HttpPostedFile file, string folder)
         {
             string ext = Path.GetExtension(file.FileName).ToLowerInvariant();
-            string[] images = { ".jpg", ".jpeg", ".png", ".gif", ".bmp" };
-            if (!images.Contains(ext))
+            if (!IsImage(file.FileName))
                 return string.Empty;
             string dir = HttpContext.Current.Server.MapPath(folder);
             Directory.CreateDirectory(dir);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
@@ -56,7 +57,7 @@ namespace DraleLio.Admin.Product
         protected void btnAdd_Click(object sender, EventArgs e)
         {
             
-            if (txtProductName.Value+txtContent.Value != "" && fUpload.HasFiles)
+            if (txtProductName.Value+txtContent.Value != "" && fUpload.PostedFiles.Any(f => Utils.IsImage(f.FileName)))
             {
                 var entity = new SAN_PHAM();
                 entity.DacBiet = 1;

@@ -21,9 +21,9 @@ namespace DraleLio
                 if (bv == null)
                     return;
 
-                TieuDe.InnerHtml = bv.TieuDe;
+                TieuDe.InnerText = bv.TieuDe;
                 NgayTao.InnerHtml = bv.NgayTao.ToString("dd/MM/yyyy");
-                NguoiTao.InnerHtml = bv.NGUOI_DUNG.HoTen;
+                NguoiTao.InnerText = bv.NGUOI_DUNG.HoTen;
                 NoiDung.InnerHtml = bv.NoiDungChiTiet;
                 IDTacGia = bv.NguoiTao;
             }

@@ -61,7 +61,7 @@ namespace DraleLio.Tests
                     Assert.Contains("Cập nhật thông tin thành công", user.Get("Admin/Account/Info.aspx").Text);
                 }
                 Assert.Equal("Bán Hàng Mới|0988", site.Scalar("SELECT HoTen || '|' || DienThoai FROM NGUOI_DUNG WHERE ID = @p0", id));
-                Assert.Equal("/Admin/Account/Index.aspx", browser.Get("Admin/Account/Delete.aspx?ID=" + id).Location);
+                Assert.Equal("/Admin/Account/Index.aspx", browser.Delete("Admin/Account/Delete.aspx?ID=" + id).Location);
                 var list = browser.Get("Admin/Account/Index.aspx").Text;
                 Assert.Contains("Xóa tài khoản thành công", list);
                 Assert.DoesNotContain("banhang2", list);
@@ -77,6 +77,8 @@ namespace DraleLio.Tests
                     F + "txtQuantity=7", F + "txtBrand=Sóng", F + "txtSummary=Loa nhỏ", F + "txtContent=Loa bluetooth", F + "txtInfoMore=Pin 8 giờ", F + "txtMetaTitle=",
                     F + "txtMetaKeyword=", F + "txtMetaDescription=", F + "btnAdd=Lưu" };
                 Assert.Contains("Vui lòng nhập đủ thông tin sản phẩm", browser.PostFiles("Admin/Product/Add.aspx", fields, Tuple.Create(F + "fUpload", "c.txt")).Text);
+                Assert.Contains("Vui lòng nhập đủ thông tin sản phẩm", browser.PostFiles("Admin/Product/Add.aspx",
+                    fields.Select(f => f.Replace("txtPrice=1,250,000", "txtPrice=")).ToArray(), Tuple.Create(F + "fUpload", "a.png")).Text);
                 var added = browser.PostFiles("Admin/Product/Add.aspx", fields,
                     Tuple.Create(F + "fUpload", "a.png"), Tuple.Create(F + "fUpload", "b.png"), Tuple.Create(F + "fUpload", "c.txt"));
                 Assert.Equal("/Admin/Product/Add.aspx", added.Location);
@@ -97,6 +99,9 @@ namespace DraleLio.Tests
 
                 var ids = site.Scalar("SELECT group_concat(ID) FROM HINH_SAN_PHAM WHERE IDSanPham = @p0", id).ToString().Split(',');
                 Assert.Contains("DeleteImageProduct(" + ids[0] + "," + id + ")", browser.Get("Admin/Product/Update.aspx?ID=" + id).Body);
+                using (var visitor = new Browser(site))
+                    Assert.Equal("null", visitor.PageMethod("Admin/Ajax/ImageProduct.aspx/DeleteImageProduct", "{\"ID\":" + ids[0] + ",\"IDSanPham\":" + id + "}"));
+                Assert.Equal(3L, site.Count("SELECT COUNT(*) FROM HINH_SAN_PHAM WHERE IDSanPham = @p0", id));
                 Assert.Equal("\"0\"", browser.PageMethod("Admin/Ajax/ImageProduct.aspx/DeleteImageProduct", "{\"ID\":" + ids[0] + ",\"IDSanPham\":" + id + "}"));
                 Assert.Equal("\"0\"", browser.PageMethod("Admin/Ajax/ImageProduct.aspx/DeleteImageProduct", "{\"ID\":" + ids[1] + ",\"IDSanPham\":" + id + "}"));
                 Assert.Equal("\"-1\"", browser.PageMethod("Admin/Ajax/ImageProduct.aspx/DeleteImageProduct", "{\"ID\":" + ids[2] + ",\"IDSanPham\":" + id + "}"));
@@ -115,7 +120,7 @@ namespace DraleLio.Tests
                 Assert.Equal("30|2026-12-01", site.Scalar("SELECT GiamGia || '|' || substr(NgayBatDau, 1, 10) FROM SAN_PHAM WHERE ID = @p0", id));
                 Assert.Contains("Loa Sóng Biển", browser.Get("SanPhamKhuyenMai.aspx").Text);
 
-                browser.Get("Admin/Product/Delete.aspx?ID=" + id);
+                browser.Delete("Admin/Product/Delete.aspx?ID=" + id);
                 var after = browser.Get("Admin/Product/Index.aspx").Text;
                 Assert.Contains("Xóa sản phẩm thành công", after);
                 Assert.DoesNotContain("Loa Sóng Biển", after);
@@ -145,11 +150,11 @@ namespace DraleLio.Tests
                 Assert.Contains("ChangeHome.aspx?ID=" + id + "&Status=0\" title=\"Không hiển thị trang chủ\"", list);
                 Assert.DoesNotContain("Đồng hồ đeo tay", browser.Get("Default.aspx").Text);
 
-                browser.Get("Admin/ProductType/Delete.aspx?ID=6");
+                browser.Delete("Admin/ProductType/Delete.aspx?ID=6");
                 Assert.Contains("Loại sản phẩm này có sản phẩm con", browser.Get("Admin/ProductType/Index.aspx").Text);
                 Assert.Equal(1L, site.Count("SELECT COUNT(*) FROM LOAI_SAN_PHAM WHERE ID = 6"));
                 site.Scalar("INSERT INTO SAN_PHAM (TenSanPham, SoLuong, DonGia, TrangThai, NgayThem, Xoa, IDLoaiSanPham) VALUES ('Đồng hồ cát', 1, 1000, 1, '2026-01-01', 0, @p0)", id);
-                browser.Get("Admin/ProductType/Delete.aspx?ID=" + id);
+                browser.Delete("Admin/ProductType/Delete.aspx?ID=" + id);
                 Assert.Contains("Xóa loại sản phẩm thành công", browser.Get("Admin/ProductType/Index.aspx").Text);
                 Assert.Equal(0L, site.Count("SELECT COUNT(*) FROM SAN_PHAM WHERE IDLoaiSanPham = @p0", id));
             }

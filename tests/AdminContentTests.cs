@@ -26,12 +26,13 @@ namespace DraleLio.Tests
                 Assert.Equal("1|2|1", site.Scalar("SELECT NguoiTao || '|' || IDLoaiBaiViet || '|' || TrangThai FROM BAI_VIET WHERE ID = @p0", id));
                 Assert.Contains("Doc-tin.aspx?ID=" + id, browser.Get("Default.aspx").Body);
 
-                browser.Post("Admin/News/Update.aspx?ID=" + id, F + "txtNewsName=Khai trương cửa hàng", "newsType=2", F + "txtSummary=Khai trương",
+                browser.Post("Admin/News/Update.aspx?ID=" + id, F + "txtNewsName=Khai trương <b>cửa hàng</b>", "newsType=2", F + "txtSummary=Khai trương",
                     F + "txtContent=<p>Giảm 10%</p>", F + "btnAdd=Lưu");
                 var list = browser.Get("Admin/News/Index.aspx").Text;
                 Assert.Contains("Cập nhật tin tức thành công", list);
-                Assert.Contains("Khai trương cửa hàng", list);
-                Assert.Contains("Khai trương cửa hàng", browser.Get("Doc-tin.aspx?ID=" + id).Text);
+                Assert.Contains("Khai trương <b>cửa hàng</b>", list);
+                Assert.Contains("Khai trương <b>cửa hàng</b>", browser.Get("Doc-tin.aspx?ID=" + id).Text);
+                Assert.Contains("Khai trương <b>cửa hàng</b>", browser.Get("Default.aspx").Text);
 
                 browser.Get("Admin/News/ChangeStatus.aspx?ID=" + id + "&Status=1");
                 Assert.Contains("Đổi trạng thái tin tức thành công", browser.Get("Admin/News/Index.aspx").Text);
@@ -41,7 +42,7 @@ namespace DraleLio.Tests
                 browser.Get("Admin/News/ChangeStatus.aspx?ID=" + id + "&Status=0");
                 Assert.Contains("Doc-tin.aspx?ID=" + id, browser.Get("Default.aspx").Body);
 
-                browser.Get("Admin/News/Delete.aspx?ID=" + id);
+                browser.Delete("Admin/News/Delete.aspx?ID=" + id);
                 Assert.Contains("Xóa tin tức thành công", browser.Get("Admin/News/Index.aspx").Text);
                 Assert.Equal(0L, site.Count("SELECT COUNT(*) FROM BAI_VIET WHERE ID = @p0", id));
             }
@@ -58,15 +59,19 @@ namespace DraleLio.Tests
                 long id = site.Count("SELECT ID FROM LOAI_BAI_VIET WHERE Ten = 'Đánh giá'");
                 Assert.Equal(next, site.Count("SELECT ThuTu FROM LOAI_BAI_VIET WHERE ID = @p0", id));
 
+                Assert.Contains("Vui lòng nhập đủ thông tin", browser.Post("Admin/NewsType/Update.aspx?ID=" + id, F + "txtNewsType=Đánh giá sản phẩm",
+                    F + "txtOrdinal=", F + "txtSummary=Mới", F + "btnAdd=Lưu").Text);
                 browser.Post("Admin/NewsType/Update.aspx?ID=" + id, F + "txtNewsType=Đánh giá sản phẩm", F + "txtOrdinal=9", F + "txtSummary=Mới", F + "btnAdd=Lưu");
                 var types = browser.Get("Admin/NewsType/Index.aspx").Text;
                 Assert.Contains("Cập nhật loại tin tức thành công", types);
                 Assert.Contains("Đánh giá sản phẩm Mới 9", types);
                 Assert.Contains("Đánh giá sản phẩm", browser.Get("TinTuc.aspx").Text);
 
-                browser.Get("Admin/NewsType/Delete.aspx?ID=1");
+                browser.Delete("Admin/NewsType/Delete.aspx?ID=1");
                 Assert.Contains("Đã xảy ra lỗi", browser.Get("Admin/NewsType/Index.aspx").Text);
                 browser.Get("Admin/NewsType/Delete.aspx?ID=" + id);
+                Assert.Equal(1L, site.Count("SELECT COUNT(*) FROM LOAI_BAI_VIET WHERE ID = @p0", id));
+                browser.Delete("Admin/NewsType/Delete.aspx?ID=" + id);
                 Assert.Contains("Xóa loại tin tức thành công", browser.Get("Admin/NewsType/Index.aspx").Text);
                 Assert.Equal(0L, site.Count("SELECT COUNT(*) FROM LOAI_BAI_VIET WHERE ID = @p0", id));
             }
@@ -85,6 +90,8 @@ namespace DraleLio.Tests
                 Assert.Equal(next + "|lumen.example/tet", site.Scalar("SELECT ThuTu || '|' || Link FROM SLIDESHOW WHERE ID = @p0", id));
                 Assert.Contains("Tết sum vầy", browser.Get("Default.aspx").Text);
 
+                Assert.Contains("Vui lòng nhập đủ thông tin slide", browser.Post("Admin/SlideShow/Update.aspx?ID=" + id, F + "txtSlideName=Tết đoàn viên",
+                    F + "txtOrdinal=", F + "txtLink=lumen.example/tet", F + "txtSummary=Quà Tết", F + "btnAdd=Lưu").Text);
                 browser.Post("Admin/SlideShow/Update.aspx?ID=" + id, F + "txtSlideName=Tết đoàn viên", F + "txtOrdinal=1", F + "txtLink=lumen.example/tet",
                     F + "txtSummary=Quà Tết", F + "btnAdd=Lưu");
                 Assert.Contains("Cập nhật slide thành công", browser.Get("Admin/SlideShow/Index.aspx").Text);
@@ -94,7 +101,7 @@ namespace DraleLio.Tests
                 Assert.Contains("ChangeStatus.aspx?ID=" + id + "&Status=0\" title=\"Khóa\"", browser.Get("Admin/SlideShow/Index.aspx").Body);
                 Assert.DoesNotContain("Tết đoàn viên", browser.Get("Default.aspx").Text);
 
-                browser.Get("Admin/SlideShow/Delete.aspx?ID=" + id);
+                browser.Delete("Admin/SlideShow/Delete.aspx?ID=" + id);
                 Assert.Contains("Xóa Slide thành công", browser.Get("Admin/SlideShow/Index.aspx").Text);
                 Assert.Equal(0L, site.Count("SELECT COUNT(*) FROM SLIDESHOW WHERE ID = @p0", id));
             }

@@ -167,6 +167,13 @@ namespace DraleLio.Tests
             return data;
         }
 
+        /// <summary>Deletes as Admin.Master's DeleteItems does: a POST that carries the session's token.</summary>
+        public Page Delete(string url)
+        {
+            string token = Regex.Match(Get("Admin/Account/Home.aspx").Body, "adminToken = '([^']*)'").Groups[1].Value;
+            return Read(client.PostAsync(url, new FormUrlEncodedContent(new Dictionary<string, string> { { "token", token } })).Result);
+        }
+
         /// <summary>Calls a page method with a JSON body and returns its "d".</summary>
         public string PageMethod(string url, string json)
         {

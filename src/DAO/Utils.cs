@@ -10,6 +10,7 @@ using System.Text;
 using System.Web;
 using System.Web.Configuration;
 using System.Web.Hosting;
+using System.Web.SessionState;
 
 namespace DraleLio.DAO
 {
@@ -36,6 +37,31 @@ namespace DraleLio.DAO
             if (role == "SAdmin")
                 return user.IDLoaiNguoiDung == 1;
             return true;
+        }
+        /// <summary>
+        /// The session's anti-forgery token, made on first use; the admin pages post it with each
+        /// delete (Admin.Master's DeleteItems).
+        /// </summary>
+        public static string AntiForgeryToken()
+        {
+            HttpSessionState session = HttpContext.Current.Session;
+            if (session["Token"] == null)
+            {
+                byte[] bytes = new byte[16];
+                using (RandomNumberGenerator random = RandomNumberGenerator.Create())
+                    random.GetBytes(bytes);
+                session["Token"] = BitConverter.ToString(bytes).Replace("-", "");
+            }
+            return (string)session["Token"];
+        }
+        /// <summary>
+        /// True for a POST that carries the session's anti-forgery token, so a link or a page of
+        /// another site cannot make a signed-in admin delete.
+        /// </summary>
+        public static bool CheckAntiForgeryToken()
+        {
+            HttpRequest request = HttpContext.Current.Request;
+            return request.HttpMethod == "POST" && request.Form["token"] == AntiForgeryToken();
         }
         /// <summary>
         /// Lower-case hex MD5 of the UTF-8 text; passwords are stored this way.

@@ -40,9 +40,9 @@ namespace DraleLio.UC
                     s.Append("<div class='date col-xs-12'><span>"+ ltBaiViet[i].NgayTao.Day + "</span><span>"+ ltBaiViet[i].NgayTao.Month + "/"+ ltBaiViet[i].NgayTao.Year + "</span></div>");
                    s.Append("<div class='blog-text'>");
                    s.Append("<a href='Doc-tin.aspx?ID=" + ltBaiViet[i].ID + "'>"+
-                                    "<div style='height:31px;overflow:hidden;font-size:22px;font-weight:300;text-overflow: ellipsis;white-space: nowrap;' title='" + ltBaiViet[i].TieuDe + "'>"+ltBaiViet[i].TieuDe+"</div></a>");
+                                    "<div style='height:31px;overflow:hidden;font-size:22px;font-weight:300;text-overflow: ellipsis;white-space: nowrap;' title='" + HttpUtility.HtmlEncode(ltBaiViet[i].TieuDe) + "'>"+HttpUtility.HtmlEncode(ltBaiViet[i].TieuDe)+"</div></a>");
                     s.Append("<div style='height:35px;overflow:hidden'>" + ltBaiViet[i].NoiDungTomTat + "</div> <span><a href='TinTuc.aspx?IDTacGia=" + ltBaiViet[i].NguoiTao + "'>");
-                   s.Append("<i class='fa fa-user fa-fw'></i>" + ltBaiViet[i].NGUOI_DUNG.HoTen + "</a>");
+                   s.Append("<i class='fa fa-user fa-fw'></i>" + HttpUtility.HtmlEncode(ltBaiViet[i].NGUOI_DUNG.HoTen) + "</a>");
                    s.Append("</span>");
                    s.Append("</div>");
                    s.Append("</div>");

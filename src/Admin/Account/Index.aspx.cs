@@ -50,10 +50,10 @@ namespace DraleLio.Admin.Account
                     if (account.IDLoaiNguoiDung == 1)
                         roleAccount = "Super Admin";
                     builder.Append("<tr class=\"odd gradePhone\">");
-                    builder.Append("<td>" + account.TenDangNhap + "</td>");
-                    builder.Append("<td>" + account.HoTen + "</td>");
-                    builder.Append("<td>" + account.Email + "</td>");
-                    builder.Append("<td>" + account.DiaChi + "</td>");
+                    builder.Append("<td>" + HttpUtility.HtmlEncode(account.TenDangNhap) + "</td>");
+                    builder.Append("<td>" + HttpUtility.HtmlEncode(account.HoTen) + "</td>");
+                    builder.Append("<td>" + HttpUtility.HtmlEncode(account.Email) + "</td>");
+                    builder.Append("<td>" + HttpUtility.HtmlEncode(account.DiaChi) + "</td>");
                     builder.Append("<td>" + roleAccount + "</td>");
                     builder.Append("<td class=\"tbitem-action text-center\">");
                     builder.Append("<button data-toggle=\"modal\" data-target=\"#modalDeleteItems\" onclick=\"return DeleteItems('" + urlDelete + "')\" class=\"btn btn-danger btn-circle\" type=\"button\" title=\"Xóa\">");

@@ -15,9 +15,12 @@ namespace DraleLio.Admin.Ajax
             
         }
 
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public static string DeleteImageProduct(long ID,long IDSanPham)
         {
+            // Only a signed-in admin (Admin/Login's Session["NGUOI_DUNG"]) may delete images.
+            if (HttpContext.Current.Session["NGUOI_DUNG"] == null)
+                return null;
             try
             {
                 if (DAO.HinhSanPhamModels.GetQuatityImage(IDSanPham) > 1)

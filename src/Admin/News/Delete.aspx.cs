@@ -14,7 +14,7 @@ namespace DraleLio.Admin.News
                 string ID = Request.QueryString["ID"] ?? string.Empty;
 
                 //neu khong tiem duoc, ve trang danh sach 
-                if (ID == string.Empty)
+                if (ID == string.Empty || !Utils.CheckAntiForgeryToken())
                 {
                     Response.Redirect("~/Admin/News/Index.aspx");
                 }
@@ -22,10 +22,11 @@ namespace DraleLio.Admin.News
                 {
                     //delete file
                     BAI_VIET model = BaiVietModels.GetByID(int.Parse(ID));
-                    Utils.DeleteFile(this.ResolveClientUrl("~/images/blog/" + model.Hinh));
+                    if (model != null)
+                        Utils.DeleteFile(this.ResolveClientUrl("~/images/blog/" + model.Hinh));
 
                     //delete
-                    bool result = BaiVietModels.Delete(model.ID);
+                    bool result = BaiVietModels.Delete(int.Parse(ID));
                     if (result == true)
                         Session["Info"] = "<div class='alert alert-success'>Xóa tin tức thành công !!!</div>";
                     else

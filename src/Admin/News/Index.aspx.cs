@@ -2,6 +2,7 @@ using DraleLio.DAO;
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
@@ -51,12 +52,12 @@ namespace DraleLio.Admin.News
 
 
                     display.Append("<tr class=\"odd gradePhone\">");
-                    display.Append("<td>" + oNewsModel.TieuDe + "</td>");
-                    display.Append("<td>" + oNewsModel.NGUOI_DUNG.TenDangNhap + "</td>");
+                    display.Append("<td>" + HttpUtility.HtmlEncode(oNewsModel.TieuDe) + "</td>");
+                    display.Append("<td>" + HttpUtility.HtmlEncode(oNewsModel.NGUOI_DUNG.TenDangNhap) + "</td>");
                     display.Append("<td class=\"tbitem-img\"><img src=\"" + urlImage + "\"></td>");
                     display.Append("<td class=\"tbitem-status text-center\">" + imgStatus + "</td>");
                     display.Append("<td>" + oNewsModel.NgayTao.ToString("dd/MM/yyyy") + "</td>");
-                    display.Append("<td>" + oNewsModel.LOAI_BAI_VIET.Ten + "</td>");
+                    display.Append("<td>" + HttpUtility.HtmlEncode(oNewsModel.LOAI_BAI_VIET.Ten) + "</td>");
                     display.Append("<td class=\"tbitem-action text-center\">");
                     display.Append("<a href=\"" + urlUpdate + "\" class=\"btn btn-primary btn-circle\" title=\"Cập nhật\">");
                     display.Append("<i class=\"fa fa-edit\"></i>");

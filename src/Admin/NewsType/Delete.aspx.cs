@@ -14,7 +14,7 @@ namespace DraleLio.Admin.NewsType
             if (DAO.Utils.CheckAuthentication("Admin"))
             {
                 var ID = Request.QueryString["ID"] ?? string.Empty;
-                if (ID == string.Empty)
+                if (ID == string.Empty || !Utils.CheckAntiForgeryToken())
                 {
                     Response.Redirect("~/Admin/NewsType/Index.aspx");
                 }

@@ -40,8 +40,8 @@ namespace DraleLio.Admin.NewsType
                     urlUpdate = ResolveClientUrl("~/Admin/NewsType/Update.aspx?ID=" + banner.ID);
                     urlDelete = ResolveClientUrl("~/Admin/NewsType/Delete.aspx?ID=" + banner.ID);
                     builder.Append("<tr class=\"odd gradePhone\">");
-                    builder.Append("<td>" + banner.Ten + "</td>");
-                    builder.Append("<td>" + banner.MoTa + "</td>");
+                    builder.Append("<td>" + HttpUtility.HtmlEncode(banner.Ten) + "</td>");
+                    builder.Append("<td>" + HttpUtility.HtmlEncode(banner.MoTa) + "</td>");
                     builder.Append("<td>" + banner.ThuTu + "</td>");
                     builder.Append("<td class=\"text-center\">");
                     builder.Append("<a href=\"" + urlUpdate + "\" class=\"btn btn-primary btn-circle\" title=\"Cập nhật\">");

@@ -47,12 +47,13 @@ namespace DraleLio.Admin.NewsType
         }
         protected void btnAdd_Click(object sender, EventArgs e)
         {
-            if (txtNewsType.Value != "")
+            int thuTu;
+            if (txtNewsType.Value != "" && int.TryParse(txtOrdinal.Value, out thuTu))
             {
                 LOAI_BAI_VIET objNewsType = LoaiBaiVietModels.GetByID(this.ID);
                 objNewsType.Ten = this.txtNewsType.Value;
                 objNewsType.MoTa = txtSummary.Value;
-                objNewsType.ThuTu = int.Parse(txtOrdinal.Value);
+                objNewsType.ThuTu = thuTu;
                 bool flag = DAO.LoaiBaiVietModels.Update(objNewsType);
                 if (flag)
                 {

@@ -57,11 +57,14 @@ namespace DraleLio.Admin.Product
         protected void btnAdd_Click(object sender, EventArgs e)
         {
             
-            if (txtProductName.Value+txtContent.Value != "" && fUpload.PostedFiles.Any(f => Utils.IsImage(f.FileName)))
+            long donGia;
+            int soLuong;
+            if (txtProductName.Value+txtContent.Value != "" && fUpload.PostedFiles.Any(f => Utils.IsImage(f.FileName))
+                && long.TryParse(txtPrice.Value.Replace(",",""), out donGia) && int.TryParse(txtQuantity.Value, out soLuong))
             {
                 var entity = new SAN_PHAM();
                 entity.DacBiet = 1;
-                entity.DonGia = long.Parse(txtPrice.Value.Replace(",",""));
+                entity.DonGia = donGia;
                 entity.GiamGia = 0;
                 entity.IDLoaiSanPham = long.Parse(Request.Form["productType"]);
                 entity.MoTaChiTiet = txtContent.Value;
@@ -73,7 +76,7 @@ namespace DraleLio.Admin.Product
                 entity.NgayKetThuc = null;
                 entity.NgaySua = DateTime.Now;
                 entity.NgayThem = DateTime.Now;
-                entity.SoLuong = int.Parse(txtQuantity.Value);
+                entity.SoLuong = soLuong;
                 entity.TenSanPham = txtProductName.Value;
                 entity.ThuongHieu = txtBrand.Value;
                 entity.ThongTinThem = txtInfoMore.Value;

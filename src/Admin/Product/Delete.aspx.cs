@@ -12,7 +12,7 @@ namespace DraleLio.Admin.Product
             if (Utils.CheckAuthentication("Admin"))
             {
                 string id = Request.QueryString["ID"] != null ? Request.QueryString["ID"] : string.Empty;
-                if (id == string.Empty)
+                if (id == string.Empty || !Utils.CheckAntiForgeryToken())
                 {
                     Response.Redirect("~/Admin/Product/Index.aspx");
                 }

@@ -81,11 +81,13 @@ namespace DraleLio.Admin.Product
         #region Events
         protected void btnAdd_Click(object sender, EventArgs e)
         {
-            if (txtProductName.Value != "")
+            long donGia;
+            int soLuong;
+            if (txtProductName.Value != "" && long.TryParse(txtPrice.Value.Replace(",",""), out donGia) && int.TryParse(txtQuantity.Value, out soLuong))
             {
                 long id = long.Parse(Request.QueryString["ID"]);
                 var entity = SanPhamModels.GetByID(id);
-                entity.DonGia = long.Parse(txtPrice.Value.Replace(",",""));
+                entity.DonGia = donGia;
                 entity.IDLoaiSanPham = long.Parse(Request.Form["productType"]);
                 entity.MoTaChiTiet = txtContent.Value;
                 entity.MoTaTomTat = txtSummary.Value;
@@ -93,7 +95,7 @@ namespace DraleLio.Admin.Product
                 entity.MetaKeyword = txtMetaKeyword.Value;
                 entity.MetaTitle = txtMetaTitle.Value;
                 entity.NgaySua = DateTime.Now;
-                entity.SoLuong = int.Parse(txtQuantity.Value);
+                entity.SoLuong = soLuong;
                 entity.TenSanPham = txtProductName.Value;
                 entity.ThuongHieu = txtBrand.Value;
                 entity.ThongTinThem = txtInfoMore.Value;

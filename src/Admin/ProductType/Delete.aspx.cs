@@ -14,7 +14,7 @@ namespace DraleLio.Admin.ProductType
                 string ID = Request.QueryString["ID"] ?? string.Empty;
 
                 //neu khong tiem duoc, ve trang danh sach 
-                if (ID == string.Empty)
+                if (ID == string.Empty || !Utils.CheckAntiForgeryToken())
                 {
                     Response.Redirect("~/Admin/ProductType/Index.aspx");
                 }

@@ -53,7 +53,7 @@ namespace DraleLio.Admin.SlideShow
                     if (URL_IMG == string.Empty)
                     {
                         Session["Info"] = "<div class='alert alert-danger'>Vui lòng chọn file đúng định dạng !!!</div>";
-                        Response.Redirect(string.Format("~/Admin/SlideShow/Update.aspx?ID={0}", Request.QueryString["ID"]));
+                        Response.Redirect("~/Admin/SlideShow/Add.aspx");
                     }
                     else
                     {

@@ -12,13 +12,14 @@ namespace DraleLio.Admin.SlideShow
             if (Utils.CheckAuthentication("Admin"))
             {
                 string id = Request.QueryString["ID"] != null ? Request.QueryString["ID"] : string.Empty;
-                if (id == string.Empty)
+                if (id == string.Empty || !Utils.CheckAntiForgeryToken())
                 {
                     Response.Redirect("~/Admin/SlideShow/Index.aspx");
                 }   
                 var entity = SlideShowModels.GetByID(long.Parse(id));
-                Utils.DeleteFile(ResolveClientUrl("~/images/slides/"+entity.HinhAnh));
-                bool result = SlideShowModels.Delete(entity.ID);
+                if (entity != null)
+                    Utils.DeleteFile(ResolveClientUrl("~/images/slides/"+entity.HinhAnh));
+                bool result = SlideShowModels.Delete(long.Parse(id));
                 if(result)
                 {
                     Session["Info"] = "<div class='alert alert-success'>Xóa Slide thành công !!!</div>";

@@ -68,7 +68,8 @@ namespace DraleLio.Admin.SlideShow
         protected void btnAdd_Click(object sender, EventArgs e)
         {
             //điều kiện kiểm tra form
-            if (txtSlideName.Value != "")
+            int thuTu;
+            if (txtSlideName.Value != "" && int.TryParse(txtOrdinal.Value, out thuTu))
             {
                 long ID = long.Parse(Request.QueryString["ID"]);
                 SLIDESHOW item = DAO.SlideShowModels.GetByID(ID);
@@ -91,7 +92,7 @@ namespace DraleLio.Admin.SlideShow
                 // cập nhật thông tin slide
                 item.Link = txtLink.Value.Replace("http://", "").Replace("https://", "").TrimEnd('/');
                 item.MoTa = txtSummary.Value;
-                item.ThuTu = int.Parse(txtOrdinal.Value);
+                item.ThuTu = thuTu;
                 item.TieuDe = txtSlideName.Value;
 
                 //Call Models update information 

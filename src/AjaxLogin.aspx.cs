@@ -10,10 +10,10 @@ namespace DraleLio
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (Request.QueryString["id"] != null)
+            if (Request.Form["id"] != null)
             {
-                string username = Request.QueryString["id"], password = Request.QueryString["pw"];
-                bool rememberme = bool.Parse(Request.QueryString["rm"]);
+                string username = Request.Form["id"], password = Request.Form["pw"];
+                bool rememberme = bool.Parse(Request.Form["rm"]);
                 try
                 {
                     KHACH_HANG KH = DAO.KhachHangModels.DangNhap(username, DAO.Utils.ConvertMD5(password));
@@ -26,7 +26,6 @@ namespace DraleLio
                         HttpCookie userInfo = new HttpCookie("ckiUser");
                         userInfo["ten"] = KH.HoTen;
                         userInfo["id"] = KH.TenDangNhap;
-                        userInfo["pw"] = KH.MatKhau;
 
                         userInfo.Expires = DateTime.Now.AddMonths((rememberme == true) ? 1 : -1);
                         Response.Cookies.Add(userInfo);

@@ -105,6 +105,11 @@ namespace DraleLio
                 if (Request.QueryString["IDSP"] != null)
                 {
                     var kh = Session["User"] as KHACH_HANG;
+                    if (kh == null)
+                    {
+                        Response.Write(false);
+                        return;
+                    }
                     long ID=long.Parse(Request.QueryString["IDSP"]);
                     IxlaTroEntities db = new IxlaTroEntities();
                     var wish = db.SAN_PHAM_YEU_THICH.Where(w => w.IDSanPham == ID && w.IDKH == kh.ID);

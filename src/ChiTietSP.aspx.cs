@@ -22,9 +22,9 @@ namespace DraleLio
         protected void Page_Load(object sender, EventArgs e)
         {
             //Sd GET Method
-            if (Request.QueryString["ID"] != null)
+            long ID;
+            if (long.TryParse(Request.QueryString["ID"], out ID))//Lay ID tren URL
             {
-                long ID = long.Parse(Request.QueryString["ID"].ToString());//Lay ID tren URL
 
                 this.SanPham = DAO.SanPhamModels.LaySanPhamTheoID(ID);//Lay san pham can hien thi
 

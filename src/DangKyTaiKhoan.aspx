@@ -12,6 +12,6 @@
     Tên đăng nhập: <input type="text" name="UserName" /><br />
     Mật khẩu: <input type="password" name="PassWord" /><br />
     <label><input type="checkbox" name="DangKy" /> Nhận tin khuyến mãi qua email</label><br />
-    <button type="button" onclick="GuiForm('DangKyTaiKhoan.aspx', 'formDangKy')">Đăng ký</button>
+    <button type="submit">Đăng ký</button>
 </div>
 </asp:Content>

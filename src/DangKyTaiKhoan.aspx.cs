@@ -11,21 +11,24 @@ namespace DraleLio
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (Request.QueryString["hoten"] != null)
+            if (Request.Form["hoten"] != null)
             {
-                var hoten = Request.QueryString["hoten"];
-                var email = Request.QueryString["email"];
-                var dienthoai = Request.QueryString["DienThoai"];
-                var diachi = Request.QueryString["DiaChi"];
-                var username = Request.QueryString["UserName"];
-                var password = Request.QueryString["PassWord"];
-                var nhanmail = Request.QueryString["DangKy"];
+                var hoten = Request.Form["hoten"];
+                var email = Request.Form["email"];
+                var dienthoai = Request.Form["DienThoai"];
+                var diachi = Request.Form["DiaChi"];
+                var username = Request.Form["UserName"];
+                var password = Request.Form["PassWord"];
+                var nhanmail = Request.Form["DangKy"];
                 KHACH_HANG kh = new KHACH_HANG { DiaChi = diachi, DienThoai = dienthoai, Email = email, GioiTinh = null, HoTen = hoten, IDNhomKhachHang = 1, MatKhau = Utils.ConvertMD5(password), TenDangNhap = username };
                 int kq = KhachHangModels.DangKy(kh);
-                if (nhanmail == "on" && kq == 1)
+                if (kq == 1)
                 {
-                    DANG_KY_NHAN_MAIL obj = new DANG_KY_NHAN_MAIL { DiaChi = diachi, Email = email, HoTen = hoten, TrangThai = 1 };
-                    Utils.DangKyMailNhanTin(obj);
+                    if (nhanmail == "on")
+                    {
+                        DANG_KY_NHAN_MAIL obj = new DANG_KY_NHAN_MAIL { DiaChi = diachi, Email = email, HoTen = hoten, TrangThai = 1 };
+                        Utils.DangKyMailNhanTin(obj);
+                    }
                     KHACH_HANG user = KhachHangModels.DangNhap(username, Utils.ConvertMD5(password));
                     Session["User"] = user;
                     Response.Redirect("/", false);
@@ -38,7 +41,8 @@ namespace DraleLio
                     error.InnerHtml = "Email " + HttpUtility.HtmlEncode(email) + " đã được sử dụng";
                 if (kq == 4)
                     error.InnerHtml = "Đăng ký thất bại";
-                Utils.SendGMail(email, GenerateMailTemplte(), "Chào mừng bạn đến với Lumen");
+                if (kq == 1)
+                    Utils.SendGMail(email, GenerateMailTemplte(), "Chào mừng bạn đến với Lumen");
             }
         }
 

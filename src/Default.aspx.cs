@@ -26,11 +26,11 @@ namespace DraleLio
             {
                 if (i + 1 == dsSanPham.Count)
                 {
-                    searchString.Append("<a href=\"TimKiem.aspx?Search=" + dsSanPham[i].TenSanPham + "\">" + dsSanPham[i].TenSanPham + "</a>");
+                    searchString.Append("<a href=\"TimKiem.aspx?Search=" + HttpUtility.UrlEncode(dsSanPham[i].TenSanPham) + "\">" + HttpUtility.HtmlEncode(dsSanPham[i].TenSanPham) + "</a>");
                 }
                 else
                 {
-                    searchString.Append("<a href=\"TimKiem.aspx?Search=" + dsSanPham[i].TenSanPham + "\">" + dsSanPham[i].TenSanPham + "</a> | ");
+                    searchString.Append("<a href=\"TimKiem.aspx?Search=" + HttpUtility.UrlEncode(dsSanPham[i].TenSanPham) + "\">" + HttpUtility.HtmlEncode(dsSanPham[i].TenSanPham) + "</a> | ");
                 }
             }
             return searchString.ToString();

@@ -169,9 +169,9 @@ namespace DraleLio
 
 
 
-                    string rc = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0,0}", thanhten) + " đ";
-                    string rc1 = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0,0}", (thanhten * 10) / 100) + " đ";
-                    string rc2 = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0,0}", thanhten + ((thanhten * 10) / 100)) +" đ";
+                    string rc = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:#,0}", thanhten) + " đ";
+                    string rc1 = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:#,0}", (thanhten * 10) / 100) + " đ";
+                    string rc2 = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:#,0}", thanhten + ((thanhten * 10) / 100)) +" đ";
 
                     Response.Clear();
                     // Three fields only (no line total, the row is gone): subtotal, tax, grand
@@ -292,9 +292,9 @@ namespace DraleLio
                 sb.Append("<div class='row clearfix f-space10'></div>");
             }
             // Tax here uses the same 10% truncating rule as the AJAX replies.
-            TongT.InnerHtml = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0,0}", thanhtong) + " đ";
-            vat.InnerHtml = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0,0}", (thanhtong *10)/100) + " đ";
-            tongthanhtien.InnerHtml = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0,0}", thanhtong + ((thanhtong * 10) / 100)) + " đ";
+            TongT.InnerHtml = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:#,0}", thanhtong) + " đ";
+            vat.InnerHtml = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:#,0}", (thanhtong *10)/100) + " đ";
+            tongthanhtien.InnerHtml = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:#,0}", thanhtong + ((thanhtong * 10) / 100)) + " đ";
             return sb.ToString();
 
         }

@@ -14,16 +14,18 @@ namespace DraleLio.Tests
         private readonly Site site;
         public AccountTests(Site site) { this.site = site; }
 
-        private static string Registration(string user, string email, bool optIn) =>
-            "DangKyTaiKhoan.aspx?hoten=" + WebUtility.UrlEncode("Trần Mới") + "&email=" + WebUtility.UrlEncode(email) +
-            "&DienThoai=0955&DiaChi=Hue&UserName=" + user + "&PassWord=matkhau" + (optIn ? "&DangKy=on" : "");
+        private static string[] Registration(string user, string email, bool optIn) =>
+            new[] { "hoten=Trần Mới", "email=" + email, "DienThoai=0955", "DiaChi=Hue", "UserName=" + user, "PassWord=matkhau" }
+                .Concat(optIn ? new[] { "DangKy=on" } : new string[0]).ToArray();
 
         [Fact]
         public void RegistrationWithOptInStoresTheCustomerSubscribesLogsInAndSendsTheWelcomeMail()
         {
             using (var browser = new Browser(site))
             {
-                Assert.Equal("/", browser.Get(Registration("tranmoi", "tranmoi@lumen.example", true)).Location);
+                Assert.Equal("", browser.Get("DangKyTaiKhoan.aspx?" + string.Join("&", Registration("tranmoi", "tranmoi@lumen.example", true))).Location ?? "");
+                Assert.Equal(0L, site.Count("SELECT COUNT(*) FROM KHACH_HANG WHERE TenDangNhap = 'tranmoi'"));
+                Assert.Equal("/", browser.Post("DangKyTaiKhoan.aspx", Registration("tranmoi", "tranmoi@lumen.example", true)).Location);
                 Assert.Equal("a788f6d55914857d4b97c1de99cb896b", site.Scalar("SELECT MatKhau FROM KHACH_HANG WHERE TenDangNhap = 'tranmoi'"));
                 Assert.Equal(1L, site.Count("SELECT COUNT(*) FROM DANG_KY_NHAN_MAIL WHERE Email = 'tranmoi@lumen.example' AND TrangThai = 1"));
                 Assert.Contains("Xin chào Trần Mới", browser.Get("Default.aspx").Text);
@@ -34,13 +36,25 @@ namespace DraleLio.Tests
         }
 
         [Fact]
-        public void RegistrationRefusesATakenUserNameOrEmail()
+        public void RegistrationWithoutOptInLogsInWithoutSubscribing()
         {
             using (var browser = new Browser(site))
             {
-                Assert.Contains("Tên đăng nhập khachhang đã được sử dụng", browser.Get(Registration("khachhang", "khac@lumen.example", false)).Text);
-                Assert.Contains("Email khachhang@lumen.example đã được sử dụng", browser.Get(Registration("khac", "khachhang@lumen.example", false)).Text);
+                Assert.Equal("/", browser.Post("DangKyTaiKhoan.aspx", Registration("khongnhan", "khongnhan@lumen.example", false)).Location);
+                Assert.Equal("True", browser.Get("AjaxLogin.aspx?CheckLogin=1").Body);
+                Assert.Equal(0L, site.Count("SELECT COUNT(*) FROM DANG_KY_NHAN_MAIL WHERE Email = 'khongnhan@lumen.example'"));
+            }
+        }
+
+        [Fact]
+        public void RegistrationRefusesATakenUserNameOrEmailAndSendsNoMail()
+        {
+            using (var browser = new Browser(site))
+            {
+                Assert.Contains("Tên đăng nhập khachhang đã được sử dụng", browser.Post("DangKyTaiKhoan.aspx", Registration("khachhang", "khac@lumen.example", false)).Text);
+                Assert.Contains("Email khachhang@lumen.example đã được sử dụng", browser.Post("DangKyTaiKhoan.aspx", Registration("khac", "khachhang@lumen.example", false)).Text);
                 Assert.Equal(0L, site.Count("SELECT COUNT(*) FROM KHACH_HANG WHERE TenDangNhap = 'khac' OR Email = 'khac@lumen.example'"));
+                Assert.DoesNotContain(Directory.GetFiles(site.Mail).Select(File.ReadAllText), m => m.Contains("To: khac@lumen.example"));
             }
         }
 
@@ -66,10 +80,14 @@ namespace DraleLio.Tests
         {
             using (var browser = new Browser(site))
             {
-                Assert.Equal("", browser.Get("AjaxLogin.aspx?id=khachhang&pw=sai&rm=false").Body);
+                Assert.Equal("", browser.Post("AjaxLogin.aspx", "id=khachhang", "pw=sai", "rm=false").Body);
+                Assert.Equal("", browser.Get("AjaxLogin.aspx?id=khachhang&pw=khach123&rm=true").Body);
                 Assert.Equal("\"Nguyễn Văn Khách\"", browser.PageMethod("CS.aspx/DangNhap", "{\"User\":\"khachhang\",\"Password\":\"khach123\"}"));
                 Assert.Equal("\"false\"", browser.PageMethod("CS.aspx/DangNhap", "{\"User\":\"khachhang\",\"Password\":\"sai\"}"));
-                Assert.Matches("^Nguyễn Văn Khách,\\d+$", browser.Get("AjaxLogin.aspx?id=khachhang&pw=khach123&rm=true").Body);
+                var login = browser.Post("AjaxLogin.aspx", "id=khachhang", "pw=khach123", "rm=true");
+                Assert.Matches("^Nguyễn Văn Khách,\\d+$", login.Body);
+                Assert.Contains("id=khachhang", login.Cookies);
+                Assert.DoesNotContain("pw=", login.Cookies);
             }
         }
 
@@ -81,7 +99,8 @@ namespace DraleLio.Tests
             using (var browser = new Browser(site))
             {
                 Assert.Equal("/", browser.Get("SanPhamYeuThich.aspx").Location);
-                Assert.Equal("Người Yêu Thích,0", browser.Get("AjaxLogin.aspx?id=yeuthich&pw=yt&rm=false").Body);
+                Assert.Equal("False", browser.Get("CS.aspx?InsertWish=1&IDSP=1").Body);
+                Assert.Equal("Người Yêu Thích,0", browser.Post("AjaxLogin.aspx", "id=yeuthich", "pw=yt", "rm=false").Body);
                 Assert.Equal("True", browser.Get("CS.aspx?InsertWish=1&IDSP=1").Body);
                 Assert.Equal("Exist", browser.Get("CS.aspx?InsertWish=1&IDSP=1").Body);
                 Assert.Equal("True", browser.Get("CS.aspx?InsertWish=1&IDSP=6").Body);

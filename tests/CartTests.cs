@@ -101,7 +101,7 @@ namespace DraleLio.Tests
         {
             using (var browser = new Browser(site))
             {
-                Assert.StartsWith("Nguyễn Văn Khách,", browser.Get("AjaxLogin.aspx?id=khachhang&pw=khach123&rm=false").Body);
+                Assert.StartsWith("Nguyễn Văn Khách,", browser.Post("AjaxLogin.aspx", "id=khachhang", "pw=khach123", "rm=false").Body);
                 browser.Get("CS.aspx?ID=9&SL=1");
                 Assert.Equal("ThanhToanStep2.aspx", browser.Get("ThanhToanStep1.aspx").Location.TrimStart('/'));
                 var form = browser.Get("ThanhToanStep2.aspx").Body;

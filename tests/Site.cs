@@ -113,6 +113,7 @@ namespace DraleLio.Tests
             public HttpStatusCode Status;
             public string Body;
             public string Location;
+            public string Cookies;
             public string Text => WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(Body, "<[^>]+>", " "), @"\s+", " "));
         }
 
@@ -195,7 +196,8 @@ namespace DraleLio.Tests
             {
                 Status = response.StatusCode,
                 Body = response.Content.ReadAsStringAsync().Result,
-                Location = response.Headers.Location == null ? null : response.Headers.Location.ToString()
+                Location = response.Headers.Location == null ? null : response.Headers.Location.ToString(),
+                Cookies = response.Headers.TryGetValues("Set-Cookie", out var cookies) ? string.Join("; ", cookies) : ""
             };
         }
 

@@ -9,6 +9,14 @@ function ajaxGet(url, done) {
     x.send();
 }
 
+function ajaxPost(url, data, done) {
+    var x = new XMLHttpRequest();
+    x.open('POST', url);
+    x.setRequestHeader('Content-Type', 'application/x-www-form-urlencoded');
+    x.onload = function () { done(x.responseText); };
+    x.send(data);
+}
+
 function pageMethod(url, data, done) {
     var x = new XMLHttpRequest();
     x.open('POST', url);
@@ -64,10 +72,11 @@ function DangKyEmail() {
     return false;
 }
 
+// The password goes in the POST body, never in the address.
 function DangNhapNhanh(next) {
-    var url = 'AjaxLogin.aspx?id=' + encodeURIComponent($id('txtUserNhanh').value) +
+    var data = 'id=' + encodeURIComponent($id('txtUserNhanh').value) +
         '&pw=' + encodeURIComponent($id('txtPassNhanh').value) + '&rm=' + ($id('chkNhoNhanh').checked ? 'true' : 'false');
-    ajaxGet(url, function (text) {
+    ajaxPost('AjaxLogin.aspx', data, function (text) {
         if (text && text !== 'False') location.href = next; else setHtml('loiDangNhapNhanh', 'Username hoặc password không đúng !!!');
     });
     return false;

@@ -32,6 +32,14 @@ namespace DraleLio
             Session["Cart"] = new Dictionary<long, SAN_PHAM>();
         }
 
+        protected void Application_PostMapRequestHandler(object sender, EventArgs e)
+        {
+            // The JSON service's order operations check the signed-in customer, and Mono's WCF
+            // handler takes no session: run it inside one that does.
+            if (Request.FilePath.EndsWith(".svc"))
+                Context.Handler = new ixlaTroSer.SessionServiceHandler(Context.Handler);
+        }
+
         protected void Application_BeginRequest(object sender, EventArgs e)
         {
 

@@ -71,7 +71,7 @@ namespace DraleLio
                 sb.Append("<div class='col-md-5 col-sm-7 col-xs-9 p-wr'>");
                 sb.Append("<div class='product-attrb-wr'>");
                 sb.Append("<div class='product-meta'>");
-                sb.Append("<div class='name'><h3><a href='ChiTietSP.aspx?ID=" + item.Key + "'>" + item.Value.TenSanPham + "</a></h3></div>");
+                sb.Append("<div class='name'><h3><a href='ChiTietSP.aspx?ID=" + item.Key + "'>" + HttpUtility.HtmlEncode(item.Value.TenSanPham) + "</a></h3></div>");
                 // The discount applies only while now is inside the window. Both ends are
                 // inclusive.
                 if (item.Value.NgayBatDau <= DateTime.Now && item.Value.NgayKetThuc >= DateTime.Now)

@@ -32,7 +32,7 @@ namespace DraleLio
                 IDLoaiSP = sp1.IDLoaiSanPham;
                 //doi anh
                 imgSP1.ImageUrl = "~/images/products/" + sp1.HINH_SAN_PHAM.First().Hinh;
-                lblTenSP1.Text = sp1.TenSanPham;
+                lblTenSP1.Text = HttpUtility.HtmlEncode(sp1.TenSanPham);
                 lblDanhGia1.Text = Utils.GenerateRation(sp1.DANH_GIA.ToList());
                 // InvariantCulture fixes the separator to a comma, so 1500000 renders
                 // "1,500,000đ".

@@ -31,6 +31,21 @@ namespace DraleLio.Tests
         }
 
         [Fact]
+        public void MiniCartEncodesTheProductName()
+        {
+            site.Scalar("UPDATE SAN_PHAM SET TenSanPham = TenSanPham || ' <b>x</b>' WHERE ID = 3");
+            try
+            {
+                using (var browser = new Browser(site))
+                    Assert.Contains(" &lt;b&gt;x&lt;/b&gt;</a>", browser.Get("CS.aspx?ID=3&SL=1").Body);
+            }
+            finally
+            {
+                site.Scalar("UPDATE SAN_PHAM SET TenSanPham = replace(TenSanPham, ' <b>x</b>', '') WHERE ID = 3");
+            }
+        }
+
+        [Fact]
         public void CartPageUpdatesAQuantityAndDeletesALine()
         {
             using (var browser = new Browser(site))

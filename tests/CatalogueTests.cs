@@ -141,10 +141,15 @@ namespace DraleLio.Tests
                 Assert.Contains("\"TenSanPham\":\"Laptop Trường Sơn 14\"", Service("LaySanPhamTheoID/4"));
                 Assert.Contains("\"TieuDe\":\"Giảm giá laptop mùa tựu trường\"", Service("LayDanhSachBaiViet"));
                 Assert.StartsWith("\"<div class='rating'>", Service("SoSaoTheoIDSP/1"));
+                // Orders only for the customer who placed them.
+                Assert.Equal(HttpStatusCode.Forbidden, browser.Get("ixlaTroSer/ixlaTroServices.svc/LayDanhSachDonHangTheoKhachHang/1").Status);
+                Assert.Equal(HttpStatusCode.Forbidden, browser.Get("ixlaTroSer/ixlaTroServices.svc/LayChiTietHDTheoMaHD/1").Status);
+                browser.Post("AjaxLogin.aspx", "id=khachhang", "pw=khach123", "rm=false");
                 Assert.Contains("\"MaHD\":1,\"MaKH\":1", Service("LayDanhSachDonHangTheoKhachHang/1"));
-                var lines = Service("LayChiTietHDTheoMaHD/2");
-                Assert.Contains("\"DonGia\":15490000,\"GiamGia\":15", lines);
-                Assert.Contains("\"TenSanPham\":\"Sạc dự phòng Năng Lượng 10000\"", lines);
+                var lines = Service("LayChiTietHDTheoMaHD/1");
+                Assert.Contains("\"DonGia\":5990000,\"GiamGia\":10", lines);
+                Assert.Contains("\"TenSanPham\":\"Tai nghe Gió Nhẹ\"", lines);
+                Assert.Equal(HttpStatusCode.Forbidden, browser.Get("ixlaTroSer/ixlaTroServices.svc/LayChiTietHDTheoMaHD/2").Status);
             }
         }
 

@@ -351,8 +351,7 @@ namespace DraleLio.DAO
                 builder.Append("<div class='qc-row qc-row-item'>");
                 builder.Append("<span class='qc-col-qty'>" + item.Value.SoLuong + "</span> ");
                 builder.Append("<span class='qc-col-name'>");
-                // TenSanPham is concatenated into the markup without encoding.
-                builder.Append("<a href='ChiTietSP.aspx?ID=" + item.Value.ID + "'>" + item.Value.TenSanPham + "</a>");
+                builder.Append("<a href='ChiTietSP.aspx?ID=" + item.Value.ID + "'>" + HttpUtility.HtmlEncode(item.Value.TenSanPham) + "</a>");
                 builder.Append("</span> ");
                 // The discount applies only when now falls inside [NgayBatDau, NgayKetThuc], with
                 // both ends inclusive. TongThanhTienGioHang repeats this rule and must stay in

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel.Web;
+using System.Web;
+using System.Web.SessionState;
 using DraleLio.DAO;
 
 namespace DraleLio.ixlaTroSer
@@ -203,6 +205,44 @@ namespace DraleLio.ixlaTroSer
 
             return listResult;
         }
-       
+        /// <summary>
+        /// Orders and their lines are shown only to the signed-in customer who placed them; the
+        /// other operations are open to all. Mono runs the service without the ASP.NET session, so
+        /// SessionServiceHandler asks this before the service runs.
+        /// </summary>
+        public static bool ChoPhepXem(HttpContext context)
+        {
+            string[] parts = context.Request.PathInfo.Split('/');
+            long? maKH;
+            if (parts.Length == 3 && parts[1] == "LayDanhSachDonHangTheoKhachHang")
+                maKH = long.Parse(parts[2]);
+            else if (parts.Length == 3 && parts[1] == "LayChiTietHDTheoMaHD")
+            {
+                HOA_DON hoaDon = HoaDonModels.GetByID(long.Parse(parts[2]));
+                maKH = hoaDon == null ? null : hoaDon.MaKH;
+            }
+            else
+                return true;
+            KHACH_HANG kh = context.Session["User"] as KHACH_HANG;
+            return kh != null && kh.ID == maKH;
+        }
+    }
+
+    /// <summary>
+    /// Runs the service's own handler with the session loaded (Global.asax puts it in place), and
+    /// answers 403 to a request ixlaTroServices.ChoPhepXem refuses.
+    /// </summary>
+    public class SessionServiceHandler : IHttpHandler, IRequiresSessionState
+    {
+        private readonly IHttpHandler service;
+        public SessionServiceHandler(IHttpHandler service) { this.service = service; }
+        public bool IsReusable { get { return false; } }
+        public void ProcessRequest(HttpContext context)
+        {
+            if (ixlaTroServices.ChoPhepXem(context))
+                service.ProcessRequest(context);
+            else
+                context.Response.StatusCode = 403;
+        }
     }
 }

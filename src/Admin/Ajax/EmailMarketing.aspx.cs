@@ -42,7 +42,7 @@ namespace DraleLio.Admin.Ajax
                         builder.Append("<td style=\"border-bottom:2px solid #f26f21;padding-bottom:25px\">");
                         builder.Append("<img src=\"" + link + "images/products/" + productImage.Hinh + "\" style=\"width:140px;height:140px\" />");
                         builder.Append("<br />");
-                        builder.Append("<span style=\"font-size: 16px;line-height: 18px;text-decoration: none;font-family:Helvetica,Calibri,Arial,sans-serif\">" + product.TenSanPham + "</span><br />");
+                        builder.Append("<span style=\"font-size: 16px;line-height: 18px;text-decoration: none;font-family:Helvetica,Calibri,Arial,sans-serif\">" + HttpUtility.HtmlEncode(product.TenSanPham) + "</span><br />");
                         builder.Append("<span style=\"color:#f26f21;font-size:15px\">" + product.DonGia.ToString("###,###") + "đ</span>");
                         builder.Append("</td>");
                         if (stt % 4 == 0 || stt == countProduct)

@@ -38,7 +38,7 @@ namespace DraleLio.Admin.EmailMarketing
                 builder.Append("<img style=\"width: 350px; max-height: 200px;\" src=\"" + urlImage + "\" />");
                 builder.Append("</td>");
                 builder.Append("<td style=\"width: 250px;\">");
-                builder.Append("<div class=\"name\"><a href=\"#\">" + product.TenSanPham + "</a></div>");
+                builder.Append("<div class=\"name\"><a href=\"#\">" + HttpUtility.HtmlEncode(product.TenSanPham) + "</a></div>");
                 builder.Append("<div class=\"small-price\">" + product.DonGia.ToString("###,###") + "</div>");
                 builder.Append("<button onclick=\"addListIDProduct(" + product.ID + ")\" class=\"btn btn-primary\"><i class=\"fa fa-plus fa-fw\"></i></button>");
                 builder.Append("</td>");

@@ -110,7 +110,7 @@ namespace DraleLio.Admin.Orders
                         urlImage = this.ResolveClientUrl("~/images/products/" + image.Hinh);
 
                     display.Append("<tr>");
-                    display.Append("<td class=\"vemid\">" + item.SAN_PHAM.TenSanPham + "</td>");
+                    display.Append("<td class=\"vemid\">" + HttpUtility.HtmlEncode(item.SAN_PHAM.TenSanPham) + "</td>");
                     display.Append("<td class=\"vemid\">" + item.SoLuong + "</td>");
                     display.Append("<td class=\"vemid\">" + item.DonGia.ToString("###,###") + "</td>");
                     display.Append("<td class=\"vemid\">" + item.GiamGia + "%</td>");

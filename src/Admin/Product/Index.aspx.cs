@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
@@ -51,7 +52,7 @@ namespace DraleLio.Admin.Product
                     if (item.DacBiet == 1)
                         txtSpectial = @"<a href=""" + urlSpectial + @""" title=""Đặc biệt"" class=""btn btn-success btn-circle""><i class=""fa fa-star""></i></a>";
                     sb.Append(@"<tr class=""odd gradePhone"">");
-                    sb.Append(@"<td>" + item.TenSanPham + "</td>");
+                    sb.Append(@"<td>" + HttpUtility.HtmlEncode(item.TenSanPham) + "</td>");
                     sb.Append(@"<td>" + item.DonGia.ToString("###,###") + "</td>");
                     sb.Append(@"<td>"+item.SoLuong+"</td>");
                     if(item.GiamGia == null || item.GiamGia == 0)

@@ -36,6 +36,8 @@ namespace DraleLio.Tests
                 Assert.Contains("Giá: 5,391,000đ 5,990,000đ (-10%)", page.Text);
                 Assert.Contains("images/products/sp1b.png", page.Body);
                 Assert.Contains("Sản phẩm liên quan", page.Text);
+                // Every div the related-products slides and the category menu open is closed.
+                Assert.Equal(Regex.Matches(page.Body, "<div").Count, Regex.Matches(page.Body, "</div>").Count);
                 Assert.Equal(5, Regex.Matches(Regex.Match(page.Body, "<div id=\"[^\"]*rating\">(.*?)</div>").Groups[1].Value, "fa-star").Count);
                 Assert.Equal("Error.aspx", browser.Get("ChiTietSP.aspx").Location.TrimStart('/'));
             }
@@ -64,7 +66,7 @@ namespace DraleLio.Tests
             using (var browser = new Browser(site))
             {
                 var box = browser.Post("TinTuc.aspx", "__EVENTTARGET=ctl00$TopMenuCtrl1$lbTimKiem", "ctl00$TopMenuCtrl1$txtTuKhoa=Sao Mai");
-                Assert.Equal("TimKiem.aspx?Search=Sao Mai&Type=SanPham", box.Location.TrimStart('/'));
+                Assert.Equal("TimKiem.aspx?Search=Sao+Mai&Type=SanPham", box.Location.TrimStart('/'));
                 var page = browser.Get("TimKiem.aspx?Search=" + WebUtility.UrlEncode("Sao Mai"));
                 var results = page.Text.Substring(page.Text.IndexOf("Kết quả tìm kiếm"));
                 Assert.Contains("Điện thoại Sao Mai S2 Pro", results);

@@ -26,5 +26,20 @@ namespace DraleLio.Tests
                 Assert.DoesNotContain("Exception", page.Text);
             }
         }
+
+        [Fact]
+        public void HomeCategoriesEncodeTheProductName()
+        {
+            site.Scalar("UPDATE SAN_PHAM SET TenSanPham = TenSanPham || ' <b>x</b>' WHERE ID = 4");
+            try
+            {
+                using (var browser = new Browser(site))
+                    Assert.Contains("Laptop văn phòng SALE Laptop Trường Sơn 14 <b>x</b> 13,166,500 đ", browser.Get("Default.aspx").Text);
+            }
+            finally
+            {
+                site.Scalar("UPDATE SAN_PHAM SET TenSanPham = replace(TenSanPham, ' <b>x</b>', '') WHERE ID = 4");
+            }
+        }
     }
 }

@@ -31,7 +31,7 @@ namespace DraleLio.UC
             }
             else
             {
-                if (Request.QueryString["ID"] == null && !Page.Request.FilePath.Contains("Doc-tin.aspx"))
+                if (Request.QueryString["ID"] == null || !Page.Request.FilePath.Contains("Doc-tin.aspx"))
                 {
                     listBaiViet = TinTucModels.LayTatCaBaiViet();
                 }

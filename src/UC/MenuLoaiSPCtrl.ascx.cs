@@ -65,12 +65,13 @@ namespace DraleLio.UC
                             }
                         }
                     }
+                    // Each root closes its row, content and dropdown divs and its li.
+                    sb.Append("</div>");
+                    sb.Append("</div>");
+                    sb.Append("</div>");
+                    sb.Append("</li>");
                 }
             }
-            // These two closing tags are written once after the loop, not once per root, so the
-            // opened div and li tags of each root are not all matched here.
-            sb.Append("</div>");
-            sb.Append("</li>");
             return sb.ToString();
         }
     }

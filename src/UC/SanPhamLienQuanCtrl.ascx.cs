@@ -92,14 +92,18 @@ namespace DraleLio.UC
                 sb.Append("<div class='meta-back'></div>");
                 sb.Append("</div>");
                 sb.Append("</div>");
-                // Slides close only when four items are reached, so when the count is not a
-                // multiple of four the last slide's two divs are left open.
+                // A slide closes when it holds four items; a last, shorter slide is closed below.
                 if (count == 4)
                 {
                     sb.Append("</div>");
                     sb.Append("</div>");
                     count = 0;
                 }
+            }
+            if (count > 0)
+            {
+                sb.Append("</div>");
+                sb.Append("</div>");
             }
             return sb.ToString();
         }

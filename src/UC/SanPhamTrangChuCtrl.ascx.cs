@@ -42,7 +42,7 @@ namespace DraleLio.UC
                     s.Append("<div class='container'>");
                     s.Append("<div class='row'>");
                     s.Append("<div class='col-lg-12 col-md-12 col-sm-12 col-xs-12 main-column box-block'>");
-                     s.Append("<div class='box-heading'><span>" + ltLoaiSP[j].TenLoai + "</span></div>");
+                     s.Append("<div class='box-heading'><span>" + HttpUtility.HtmlEncode(ltLoaiSP[j].TenLoai) + "</span></div>");
                      s.Append("<div class='box-content'>");
                      s.Append("<div class='box-products slide' id='productc" + j + "'>");
                     s.Append("<div class='carousel-controls'>");
@@ -80,7 +80,7 @@ namespace DraleLio.UC
                                  s.Append("<a class='img' href='ChiTietSP.aspx?ID=" + ltSanPham[i].ID + "'>");
                                      s.Append("<img alt='product info' src='images/products/" + ltSanPham[i].HINH_SAN_PHAM.First().Hinh + "' title='product title'/></a></div>");
                                  s.Append("<div class='product-meta'>");
-                                 s.Append("<div class='name'><a href='Products.aspx'>" + ltSanPham[i].TenSanPham + "</a></div>");
+                                 s.Append("<div class='name'><a href='Products.aspx'>" + HttpUtility.HtmlEncode(ltSanPham[i].TenSanPham) + "</a></div>");
 
                             if (ltSanPham[i].NgayBatDau <= DateTime.Now && ltSanPham[i].NgayKetThuc >= DateTime.Now)
                             {

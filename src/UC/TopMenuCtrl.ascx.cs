@@ -65,7 +65,7 @@ namespace DraleLio.UC
 
         protected void lbTimKiem_OnClick(object sender, EventArgs e)
         {
-            Response.Redirect("TimKiem.aspx?Search=" + txtTuKhoa.Text + "&Type=" + txtKieuTimkiem.Text, false);
+            Response.Redirect("TimKiem.aspx?Search=" + HttpUtility.UrlEncode(txtTuKhoa.Text) + "&Type=" + HttpUtility.UrlEncode(txtKieuTimkiem.Text), false);
         }
     }
 }

@@ -229,10 +229,10 @@ namespace DraleLio.ixlaTroSer
     }
 
     /// <summary>
-    /// Runs the service's own handler with the session loaded (Global.asax puts it in place), and
-    /// answers 403 to a request ixlaTroServices.ChoPhepXem refuses.
+    /// Runs the service's own handler with the session loaded read-only (Global.asax puts it in
+    /// place), and answers 403 to a request ixlaTroServices.ChoPhepXem refuses.
     /// </summary>
-    public class SessionServiceHandler : IHttpHandler, IRequiresSessionState
+    public class SessionServiceHandler : IHttpHandler, IReadOnlySessionState
     {
         private readonly IHttpHandler service;
         public SessionServiceHandler(IHttpHandler service) { this.service = service; }
